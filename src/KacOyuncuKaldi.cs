@@ -1,0 +1,5 @@
+using Photon;
+
+public class KacOyuncuKaldi : PunBehaviour
+{
+}
