@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AnimatorOwnerShipTasi : MonoBehaviour {
+
+	public GameObject silah;
+}

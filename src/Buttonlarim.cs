@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Buttonlarim : MonoBehaviour {
+
+	public GameObject ucaktanAtla;
+	public GameObject parasutButton;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Dovmemateryalleri : MonoBehaviour {
+
+	public Material[] materiyaller;
+}

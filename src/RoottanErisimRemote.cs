@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class RoottanErisimRemote : MonoBehaviour {
+
+	public GameObject vucut, atlet, celikyelek;
+	public Material[] vucutmateriyalleri;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SatinAlPanelButtonlarim : MonoBehaviour {
+
+	public GameObject moneyButton;
+}
