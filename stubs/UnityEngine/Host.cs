@@ -78,9 +78,9 @@ namespace UnityEngine
 					invokes.Remove(i);
 					if (i.mb) Msg(i.mb, i.name);
 				}
-				Each(Live(), "LateUpdate");
-				Each(Live(), "OnGUI");
-				Each(Live(), "OnDrawGizmos");
+				Each(live, "LateUpdate");
+				Each(live, "OnGUI");
+				Each(live, "OnDrawGizmos");
 				AfterLateUpdate?.Invoke();
 				Physics.Simulate(FrameTime);
 				Input.EndFrame();

@@ -64,20 +64,16 @@ namespace UnityEngine
 		{
 			get
 			{
-				float sx = 2 * (w * x - y * z);
-				float ex = MathF.Abs(sx) >= 0.99999f ? MathF.CopySign(90, sx) : MathF.Asin(sx) / D;
-				float ey, ez;
-				if (MathF.Abs(sx) >= 0.99999f) { ey = MathF.Atan2(-2 * (x * z - w * y), 1 - 2 * (y * y + z * z)) / D; ez = 0; }
-				else
-				{
-					ey = MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y)) / D;
-					ez = MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z)) / D;
-				}
-				return new Vector3(Wrap(ex), Wrap(ey), Wrap(ez));
+				// from the rotation matrix M = Ry * Rx * Rz
+				float m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y), m12 = 2 * (y * z - w * x), cx = MathF.Sqrt(m02 * m02 + m22 * m22);
+				float ex = MathF.Atan2(-m12, cx), ey, ez = 0;
+				if (cx > 1e-6f) { ey = MathF.Atan2(m02, m22); ez = MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z)); }
+				else ey = MathF.Atan2(-2 * (x * z - w * y), 1 - 2 * (y * y + z * z));
+				return new Vector3(Wrap(ex / D), Wrap(ey / D), Wrap(ez / D));
 			}
 			set => this = Euler(value);
 		}
-		static float Wrap(float a) { a %= 360; return a < 0 ? a + 360 : a; }
+		static float Wrap(float a) { a %= 360; if (a < 0) a += 360; return a >= 360 ? 0 : a; }
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
 			a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,

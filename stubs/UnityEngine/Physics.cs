@@ -132,12 +132,16 @@ namespace UnityEngine
 			foreach (var r in Host.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.comps.OfType<Rigidbody>()).ToList())
 				if (!r.isKinematic) r.transform.position += r.velocity * dt;
 			var cs = Colliders();
+			var rbs = cs.Select(c => c.attachedRigidbody).ToList();
+			var box = cs.Select(c => (c: c.Center, h: c is SphereCollider ? Vector3.one * c.Radius : c.Half)).ToList();
 			var now = new HashSet<(long, long)>();
 			for (int i = 0; i < cs.Count; i++)
 				for (int j = i + 1; j < cs.Count; j++)
 				{
 					Collider a = cs[i], b = cs[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+					Rigidbody ra = rbs[i], rb = rbs[j];
+					Vector3 d = box[i].c - box[j].c, h = box[i].h + box[j].h;
+					if (MathF.Abs(d.x) > h.x || MathF.Abs(d.y) > h.y || MathF.Abs(d.z) > h.z) continue;
 					if (a.gameObject == b.gameObject || (ra && ra == rb) || !a.Overlaps(b)) continue;
 					var key = a.id < b.id ? (a.id, b.id) : (b.id, a.id);
 					now.Add(key);
