@@ -37,7 +37,10 @@ namespace TacticalAI
 		{
 			isDead = true;
 			foreach (var b in GetComponents<CustomAIBehaviour>())
+			{
 				if (b.baseScript == this) b.OnEndBehaviour();
+				b.enabled = false;
+			}
 			foreach (var m in GetComponents<MonoBehaviour>())
 				if (m.GetType().Namespace == nameof(TacticalAI)) m.enabled = false;
 			var g = GetComponent<GunScript>();
