@@ -138,7 +138,7 @@ public class Inviter : MonoBehaviour {
 	{
 		var username = new Dictionary<string,string>();
 		username["to"] = _name.text;
-		socketIO.Emit("ACCEP ITINVITE",new JSONObject(username));
+		socketIO.Emit("ACCEPTINVITE",new JSONObject(username));
 
 		_invitePanel.gameObject.SetActive(false);
 	}
