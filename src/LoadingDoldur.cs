@@ -8,6 +8,7 @@ public class LoadingDoldur : MonoBehaviour {
     public Text percentage;
 	// Use this for initialization
 	void Start () {
+        StartCoroutine(BarDoldur());
     }
 
     IEnumerator BarDoldur()
