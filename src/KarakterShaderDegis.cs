@@ -104,8 +104,6 @@ public class KarakterShaderDegis : MonoBehaviour
             // Built fresh for each renderer and assigned back whole at the end, because changing
             // an element of the array returned by materials does not change the renderer.
             List<Material> Newmats = new List<Material>();
-            for (int u = 0; u < 2; u++)
-            {
                 // The first matching branch wins. A slot whose material appears in none of the
                 // branches adds nothing, so the assigned array ends up shorter and that material
                 // leaves the renderer.
@@ -137,8 +135,9 @@ public class KarakterShaderDegis : MonoBehaviour
 
 
 
-                // Same mapping for the second slot. Indexing 1 here expects the renderer to have
-                // at least two material slots; with only one, the index is out of range.
+            // Same mapping for the second slot, read only when the renderer has one.
+            if (MR[x].materials.ElementAtOrDefault(1) != null)
+            {
                 if (MR[x].materials[1] == G3_pistolmat)
                 {
                     Newmats.Add(G2_pistolmat);
@@ -181,8 +180,6 @@ public class KarakterShaderDegis : MonoBehaviour
             // A new list for each renderer, so materials from one renderer never leak into the
             // next.
             List<Material> Newmats = new List<Material>();
-            for (int u = 0; u < 2; u++)
-            {
                 
                 // Same first-match rule as the mesh pass: an unmatched slot contributes nothing to
                 // the new array.
@@ -260,8 +257,9 @@ public class KarakterShaderDegis : MonoBehaviour
                 }
 
 
-                // Second slot, same mapping; like the mesh pass, this reads index 1 without a
-                // length check.
+            // Second slot, same mapping, read only when the renderer has one.
+            if (SMR[x].materials.ElementAtOrDefault(1) != null)
+            {
                 if (SMR[x].materials[1] == G3_dovme1)
                 {
                     Newmats.Add(G2_dovme1);
@@ -344,8 +342,8 @@ public class KarakterShaderDegis : MonoBehaviour
 
 
     /// <summary>
-    /// Reverse direction: maps G2 materials to their G3 counterparts. Unlike BumpDiffuseYap, it
-    /// checks each slot before reading it, so renderers with fewer than two slots are handled.
+    /// Reverse direction: maps G2 materials to their G3 counterparts. It checks each slot
+    /// before reading it, so renderers with fewer than two slots are handled.
     /// </summary>
     void SpecularYap()
     {
@@ -359,8 +357,6 @@ public class KarakterShaderDegis : MonoBehaviour
         {
             List<Material> Newmats = new List<Material>();
             Debug.Log("---------obbbb---------------------------------------  " + MR[x].materials.Length.ToString());
-            for (int u = 0; u < 2; u++)
-            {
                 // ElementAtOrDefault returns null for an index past the end of the array, so a
                 // one-slot renderer skips this block instead of throwing. An empty slot is skipped
                 // the same way.
@@ -429,7 +425,6 @@ public class KarakterShaderDegis : MonoBehaviour
                         Newmats.Add(G3_Kaskmat);
                     }
                 }
-            }
             // Slots that matched nothing are left out, so an unmapped material is removed rather
             // than kept as it was.
             MR[x].materials = Newmats.ToArray();
@@ -441,8 +436,6 @@ public class KarakterShaderDegis : MonoBehaviour
             List<Material> Newmats = new List<Material>();
 
             Debug.Log("---------obbbb---------------------------------------  " + SMR[x].materials.Length.ToString());
-            for (int u = 0; u < 2; u++)
-            {
                 Debug.Log("BURADA******************************************");
                 // Guarded like the mesh pass, so skinned meshes with a single slot are handled.
                 if (SMR[x].materials.ElementAtOrDefault(0) != null)
@@ -597,7 +590,6 @@ public class KarakterShaderDegis : MonoBehaviour
 
                     }
                 }
-            }
             // The assigned array holds only the converted materials; any slot that matched no
             // entry is dropped.
             SMR[x].materials = Newmats.ToArray();
