@@ -45,7 +45,7 @@ public class OlunceSilahBirak : Photon.MonoBehaviour {
             {
                 GameObject asulRifPickup = Instantiate(Resources.Load("PickupAssaultRifle01")) as GameObject;
                 SilahiKutuyaSigdir(asulRifPickup);
-                asulRifPickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().asultYedekMermi();
+                asulRifPickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().assaultgunMermi();
             }
 
             if (playerInventory.GetItem("Knife01") != null)
@@ -59,19 +59,19 @@ public class OlunceSilahBirak : Photon.MonoBehaviour {
             {
                 GameObject shotgunShellpickup = Instantiate(Resources.Load("PickupShotgunShell")) as GameObject;
                 SilahiKutuyaSigdir(shotgunShellpickup);
-                shotgunShellpickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().shotgunMermi();
+                shotgunShellpickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().shotgunYedekMermi();
             }
             if (playerInventory.pistolUnit())
             {
                 GameObject pistolClipPickup = Instantiate(Resources.Load("PickupPistol01Clip")) as GameObject;
                 SilahiKutuyaSigdir(pistolClipPickup);
-                pistolClipPickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().pistolmermi();
+                pistolClipPickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().PistolYedekMermi();
             }
             if (playerInventory.asultUnit())
             {
                 GameObject assaultgunClipPikcup = Instantiate(Resources.Load("PickupAssaultRifle01Clip")) as GameObject;
                 SilahiKutuyaSigdir(assaultgunClipPikcup);
-                assaultgunClipPikcup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().assaultgunMermi();
+                assaultgunClipPikcup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().asultYedekMermi();
             }
             if (playerInventory.GetItem("Sniper") != null)
             {

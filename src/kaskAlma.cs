@@ -218,8 +218,8 @@ public class kaskAlma : MonoBehaviour
         }
     }
     /// <summary>
-    /// Any player with RoottanErisim is remembered. Only the local player (rootObjePlayer) gets
-    /// this item added to the pickup list and its icons refreshed.
+    /// Only the local player (rootObjePlayer) is remembered and gets this item added to the
+    /// pickup list and its icons refreshed; another player entering changes nothing here.
     /// </summary>
     void OnTriggerEnter(Collider col)
     {
@@ -227,7 +227,6 @@ public class kaskAlma : MonoBehaviour
 
         if (col.GetComponent<RoottanErisim>())
         {
-            playerC = col;
 
 
 
@@ -239,6 +238,7 @@ public class kaskAlma : MonoBehaviour
             if (CanvasPosSifirla.rootObjePlayer.gameObject == col.gameObject && GameObject.Find("KarakterCanvas").transform.GetComponent<KarakterKontrol>() != null)
             {
                 Debug.Log("ikinci asamada");
+                playerC = col;
                 GameObject karakterCanvas = GameObject.Find("KarakterCanvas");
 
                 karakterCanvas.GetComponent<KarakterKontrol>().silahResimleri.GetComponent<PosisyonAyarla>().silahlar.Add(gameObject);
