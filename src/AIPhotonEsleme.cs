@@ -261,6 +261,7 @@ public class AIPhotonEsleme : Photon.MonoBehaviour
     {
         myGunScript = rootObje.GetComponent<TacticalAI.GunScript>();
         myGunScript.enabled = false;
+        lastPos = transform.position;
         if (photonView.isMine)
         {
             StartCoroutine(RaycastCiz());

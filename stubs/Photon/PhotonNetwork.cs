@@ -37,8 +37,12 @@ public static class PhotonNetwork
 		PhotonHost.Rpcs.Clear();
 	}
 
-	public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, byte group) =>
-		Spawn(prefabName, player.ID * 1000 + ++lastView, player, position, rotation);
+	// As Photon allocates: the next id of this player that no view in the scene holds.
+	public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, byte group)
+	{
+		while (Views(player.ID * 1000 + ++lastView).Any()) { }
+		return Spawn(prefabName, player.ID * 1000 + lastView, player, position, rotation);
+	}
 
 	// The prefab's view carries the id and owner while it is copied, so the copy has them before its Awake.
 	internal static GameObject Spawn(string prefabName, int viewID, PhotonPlayer owner, Vector3 position, Quaternion rotation)
