@@ -209,9 +209,11 @@ public static class SahneKur
 		bigMap.gameObject.tag = "BigMapCam";
 		bigMap.gameObject.AddComponent<Camera>();
 		bigMap.transform.position = new Vector3(0, 800, 0);
+		bigMap.transform.rotation = Quaternion.Euler(90, 0, 0);
+		Ekle<vp_Timer>("Timers");
 		bigMap.oyunAlani = mac.alan.gameObject;
 		bigMap.oyunAlani.transform.position = new Vector3(120, 0, -40);
-		mac.zemin = Obje("Zemin");
+		mac.zemin = Obje("Zemin", null, "zemin");
 		mac.zemin.AddComponent<BoxCollider>().size = new Vector3(2000, 1, 2000);
 		mac.zemin.transform.position = new Vector3(0, -0.5f, 0);
 		return mac;
