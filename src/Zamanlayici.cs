@@ -234,10 +234,10 @@ public class Zamanlayici : Photon.MonoBehaviour
             else
             {
                 // On a non-master client, the owned view takes its time from the shared label
-                // instead of its own count.
-                if (_text)
+                // ("mm:ss", as the other copy writes it) instead of its own count.
+                if (_text && System.TimeSpan.TryParseExact(_text.text, "mm\\:ss", null, out System.TimeSpan etiket))
                 {
-                    time = int.Parse(_text.text);
+                    time = (float)etiket.TotalSeconds;
                 }
             }
         }
