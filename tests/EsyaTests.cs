@@ -38,7 +38,7 @@ public class EsyaTests : SahneTesti
 		var sr = k.GetComponent<KarakterKontrol>().silahResimleri;
 		sr.SetActive(false);
 		liste = sr.AddComponent<PosisyonAyarla>();
-		liste.silahresimleri = Enumerable.Range(0, 6).Select(i => Satir(sr, 40)).ToArray();
+		liste.silahresimleri = Enumerable.Range(0, 10).Select(i => Satir(sr, 40)).ToArray();
 		foreach (var b in liste.silahresimleri) b.AddComponent<SilahiAl>();
 		var inv = k.GetComponent<CanvasPosSifirla>().inventory;
 		inv.SetActive(false);

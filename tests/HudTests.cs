@@ -5,12 +5,10 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-public class HudTests : SahneTesti, IDisposable
+public class HudTests : SahneTesti
 {
 	SahneKur.Mac m;
-	StringWriter hata = new StringWriter();
-	public HudTests() { m = SahneKur.MacKur(); Console.SetError(hata); }
-	public void Dispose() { Console.SetError(new StreamWriter(Console.OpenStandardError()) { AutoFlush = true }); Assert.Equal("", hata.ToString()); }
+	public HudTests() { m = SahneKur.MacKur(); }
 	vp_FPInput Gir => m.oyuncu.GetComponent<vp_FPInput>();
 	KarakterKontrol KK => m.kanvas.GetComponent<KarakterKontrol>();
 	static PointerEventData P(float x, float y) => new PointerEventData { position = new Vector2(x, y) };

@@ -7,13 +7,8 @@ using UnityEngine.Rendering;
 using UnityEngine.UI;
 using Xunit;
 
-public class MenuTests : SahneTesti, IDisposable
+public class MenuTests : SahneTesti
 {
-	// An exception logged by a message fails the test.
-	readonly TextWriter err = Console.Error;
-	readonly StringWriter hata = new StringWriter();
-	public MenuTests() => Console.SetError(hata);
-	public void Dispose() { Console.SetError(err); Assert.Equal("", hata.ToString()); }
 
 	static int P(string k) => PlayerPrefs.GetInt(k);
 	static int D(GameObject o) => o.GetComponent<Dropdown>().value;

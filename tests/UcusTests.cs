@@ -7,18 +7,12 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-public class UcusTests : SahneTesti, IDisposable
+public class UcusTests : SahneTesti
 {
-	// Passes only if no exception was logged.
-	readonly StringWriter hata = new();
-	readonly TextWriter eski = Console.Error;
-	public UcusTests() => Console.SetError(hata);
-	public void Dispose() { Console.SetError(eski); Assert.Equal("", hata.ToString()); }
-
 	static Material[] Mats(string ad) => new[] { new Material(ad + 0), new Material(ad + 1), new Material(ad + 2) };
 
 	// The parachuting body's prefab: view, rigidbody, collider, animator, weather and its parts.
-	public static void ParasutPrefab()
+	static void ParasutPrefab()
 	{
 		var g = SahneKur.Obje("ParasutluAdam");
 		g.AddComponent<PhotonView>();

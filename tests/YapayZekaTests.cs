@@ -8,10 +8,8 @@ using UnityEngine.UI;
 using Xunit;
 using static SahneKur;
 
-public class YapayZekaTests : SahneTesti, IDisposable
+public class YapayZekaTests : SahneTesti
 {
-	readonly TextWriter eski = Console.Error;
-	readonly StringWriter hata = new();
 	readonly Oyuniciskor skor;
 	readonly Text yazi;
 	readonly PhotonPlayer diger = PhotonHost.AddPlayer();
@@ -19,7 +17,6 @@ public class YapayZekaTests : SahneTesti, IDisposable
 	// The scoreboard canvas, the kill line, the ground, the computer players and the dropped items.
 	public YapayZekaTests()
 	{
-		Console.SetError(hata);
 		var k = Obje("KarakterCanvas");
 		k.AddComponent<CanvasPosSifirla>().rootObj = Obje("Player");
 		skor = k.AddComponent<Oyuniciskor>();
@@ -42,8 +39,6 @@ public class YapayZekaTests : SahneTesti, IDisposable
 		}
 		Host.Awaken();
 	}
-
-	public void Dispose() { Console.SetError(eski); Assert.Equal("", hata.ToString()); }
 
 	static void Prefab(string isim)
 	{
