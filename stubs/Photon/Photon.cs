@@ -22,10 +22,8 @@ public class PhotonView : MonoBehaviour
 	public void RPC(string methodName, PhotonTargets target, params object[] parameters)
 	{
 		PhotonHost.Rpcs.Add((viewID, methodName, target, parameters));
-		bool self = target == PhotonTargets.MasterClient ? PhotonNetwork.isMasterClient : target == PhotonTargets.All;
 		foreach (var v in PhotonNetwork.Views(viewID))
-			if (v == this ? self : !(target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient))
-				PhotonNetwork.Run(v, methodName, parameters, PhotonNetwork.player);
+			if (v != this || target == PhotonTargets.All) PhotonNetwork.Run(v, methodName, parameters);
 	}
 }
 
@@ -33,23 +31,18 @@ public class PhotonStream
 {
 	readonly System.Collections.Generic.List<object> data;
 	int read;
-	public PhotonStream(bool write, object[] values) { isWriting = write; data = new(values ?? Array.Empty<object>()); }
+	public PhotonStream(bool write, object[] values) { isWriting = write; data = new(values); }
 	public bool isWriting { get; }
 	public void SendNext(object value) => data.Add(value);
 	public object ReceiveNext() => data[read++];
 	public object[] ToArray() => data.ToArray();
 }
 
-public struct PhotonMessageInfo
-{
-	public PhotonPlayer sender;
-	public PhotonView photonView;
-}
+public struct PhotonMessageInfo { }
 
-[AttributeUsage(AttributeTargets.Method)]
 public class PunRPC : Attribute { }
 
-public enum PhotonTargets { All, Others, MasterClient }
+public enum PhotonTargets { All, Others }
 
 public class PhotonPlayer
 {

@@ -10,9 +10,8 @@ public static class PhotonNetwork
 	internal static List<PhotonPlayer> players;
 	static int lastView;
 	public static PhotonPlayer player { get; private set; }
-	public static PhotonPlayer masterClient { get; internal set; }
+	internal static PhotonPlayer masterClient;
 	public static bool inRoom { get; private set; }
-	public static bool connected { get; private set; }
 	public static bool isMasterClient => inRoom && masterClient == player;
 	public static PhotonPlayer[] playerList => players.ToArray();
 
@@ -31,7 +30,7 @@ public static class PhotonNetwork
 	{
 		player = masterClient = new PhotonPlayer(1);
 		players = new List<PhotonPlayer> { player };
-		inRoom = connected = true;
+		inRoom = true;
 		lastView = 0;
 		PhotonHost.Streams.Clear();
 		PhotonHost.Rpcs.Clear();
@@ -41,48 +40,28 @@ public static class PhotonNetwork
 	public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, byte group)
 	{
 		while (Views(player.ID * 1000 + ++lastView).Any()) { }
-		return Spawn(prefabName, player.ID * 1000 + lastView, player, position, rotation);
+		return PhotonHost.Spawn(prefabName, player.ID * 1000 + lastView, player, position, rotation);
 	}
 
-	// The prefab's view carries the id and owner while it is copied, so the copy has them before its Awake.
-	internal static GameObject Spawn(string prefabName, int viewID, PhotonPlayer owner, Vector3 position, Quaternion rotation)
-	{
-		var prefab = (GameObject)Resources.Load(prefabName);
-		var view = prefab.GetComponent<PhotonView>();
-		(int id, int ownerId) = (view.viewID, view.ownerId);
-		(view.viewID, view.ownerId) = (viewID, owner.ID);
-		var copy = Object.Instantiate(prefab, position, rotation);
-		(view.viewID, view.ownerId) = (id, ownerId);
-		return copy;
-	}
-
-	public static void Disconnect() { connected = false; LeaveRoom(); }
+	public static void Disconnect() => LeaveRoom();
 
 	public static void LeaveRoom() { inRoom = false; players.Clear(); masterClient = null; }
 
 	internal static IEnumerable<PhotonView> Views(int viewID) => Object.FindObjectsOfType<PhotonView>().Where(v => v.viewID == viewID);
 
-	internal static PhotonPlayer Owner(PhotonView v) => players.Find(p => p.ID == v.ownerId);
-
 	// Runs the [PunRPC] method of that name on every component of the view's object that has it.
-	internal static void Run(PhotonView v, string name, object[] args, PhotonPlayer sender)
+	internal static void Run(PhotonView v, string name, object[] args)
 	{
 		foreach (var c in v.GetComponents<MonoBehaviour>())
 			foreach (var m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-				if (m.Name == name && m.IsDefined(typeof(PunRPC), true))
-				{
-					var p = m.GetParameters();
-					bool info = p.Length == args.Length + 1 && p[^1].ParameterType == typeof(PhotonMessageInfo);
-					m.Invoke(c, info ? [.. args, new PhotonMessageInfo { sender = sender, photonView = v }] : args);
-				}
+				if (m.Name == name && m.IsDefined(typeof(PunRPC), true)) m.Invoke(c, args);
 	}
 
 	// The components of a view that have OnPhotonSerializeView share one stream, in component order.
 	// An exception is logged and the frame goes on, as in Unity.
 	internal static void Stream(PhotonView v, PhotonStream s)
 	{
-		var info = new PhotonMessageInfo { sender = Owner(v), photonView = v };
-		try { foreach (var c in v.GetComponents<MonoBehaviour>()) Host.Send(c, "OnPhotonSerializeView", s, info); }
+		try { foreach (var c in v.GetComponents<MonoBehaviour>()) Host.Send(c, "OnPhotonSerializeView", s, new PhotonMessageInfo()); }
 		catch (System.Exception x) { Debug.LogException(x); }
 	}
 
@@ -92,11 +71,10 @@ public static class PhotonNetwork
 		if (!inRoom) return;
 		foreach (var v in Object.FindObjectsOfType<PhotonView>().Where(v => v.isMine))
 		{
-			var s = new PhotonStream(true, null);
+			var s = new PhotonStream(true, []);
 			Stream(v, s);
 			if (s.ToArray().Length == 0) continue;
-			PhotonHost.Streams[v.viewID] = s.ToArray();
-			foreach (var copy in Views(v.viewID).Where(c => !c.isMine)) Stream(copy, new PhotonStream(false, s.ToArray()));
+			PhotonHost.Send(v.viewID, PhotonHost.Streams[v.viewID] = s.ToArray());
 		}
 	}
 }
@@ -125,8 +103,17 @@ public static class PhotonHost
 	public static void SetMaster(PhotonPlayer p) => PhotonNetwork.masterClient = p;
 
 	// Another client's object as this client sees it: a copy of the prefab with that client's viewID.
-	public static GameObject Spawn(string prefabName, int viewID, PhotonPlayer owner, Vector3 position, Quaternion rotation) =>
-		PhotonNetwork.Spawn(prefabName, viewID, owner, position, rotation);
+	// The prefab's view carries the id and owner while it is copied, so the copy has them before its Awake.
+	public static GameObject Spawn(string prefabName, int viewID, PhotonPlayer owner, Vector3 position, Quaternion rotation)
+	{
+		var prefab = (GameObject)Resources.Load(prefabName);
+		var view = prefab.GetComponent<PhotonView>();
+		(int id, int ownerId) = (view.viewID, view.ownerId);
+		(view.viewID, view.ownerId) = (viewID, owner.ID);
+		var copy = Object.Instantiate(prefab, position, rotation);
+		(view.viewID, view.ownerId) = (id, ownerId);
+		return copy;
+	}
 
 	// Stream values as the owner's OnPhotonSerializeView wrote them; the copies with that viewID read them now.
 	public static void Send(int viewID, params object[] values)
@@ -137,6 +124,6 @@ public static class PhotonHost
 	// An RPC from the view's owner, run on this client's views with that viewID.
 	public static void RPC(int viewID, string method, params object[] args)
 	{
-		foreach (var v in PhotonNetwork.Views(viewID)) PhotonNetwork.Run(v, method, args, PhotonNetwork.Owner(v));
+		foreach (var v in PhotonNetwork.Views(viewID)) PhotonNetwork.Run(v, method, args);
 	}
 }

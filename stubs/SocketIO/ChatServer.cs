@@ -20,7 +20,7 @@ namespace SocketIO
 		{
 			if (!nicks.ContainsKey(from)) return;
 			string Get(string key) => d.TryGetValue(key, out var v) ? v : "";
-			SocketIOComponent named = nicks.FirstOrDefault(n => n.Value != null && n.Value == Get("to")).Key;
+			SocketIOComponent named = nicks.FirstOrDefault(n => n.Value == Get("to")).Key;
 			string me = nicks[from] ?? "";
 			switch (ev)
 			{

@@ -18,13 +18,12 @@ namespace TacticalAI
 	public class BaseScript : MonoBehaviour
 	{
 		public bool isDead;
-		public float cycleTime = 0.2f;
 		float sonraki;
 
 		void Update()
 		{
 			bool dongu = Time.time >= sonraki;
-			if (dongu) sonraki = Time.time + cycleTime;
+			if (dongu) sonraki = Time.time + 0.2f;
 			foreach (var b in GetComponents<CustomAIBehaviour>())
 				if (b.enabled && b.baseScript == this)
 				{

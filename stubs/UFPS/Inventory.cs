@@ -73,12 +73,9 @@ public class vp_ItemPickup : MonoBehaviour
 	// The item is named by the pickup object: "PickupShotgun01" holds Shotgun01, "SniperPickup" Sniper, "HealthKit" a health kit.
 	public string Item => name.Replace("(Clone)", "").Replace("Pickup", "");
 
-	public bool TryGiveTo(GameObject player)
+	public void TryGiveTo(GameObject player)
 	{
-		var inventory = player.GetComponent<vp_PlayerInventory>();
-		if (!inventory) return false;
-		inventory.GiveItem(Item, Amount);
+		player.GetComponent<vp_PlayerInventory>().GiveItem(Item, Amount);
 		Destroy(gameObject);
-		return true;
 	}
 }

@@ -4,16 +4,13 @@ using UnityEngine;
 public class vp_Activity
 {
 	public bool Active;
-
-	public bool TryStart() { Active = true; return true; }
-	public bool TryStop() { Active = false; return true; }
 }
 
 public class vp_Activity<V> : vp_Activity
 {
 	public V Argument;
 
-	public bool TryStart(V argument) { Argument = argument; return TryStart(); }
+	public void TryStart(V argument) { Argument = argument; Active = true; }
 }
 
 public class vp_FPPlayerEventHandler : MonoBehaviour
@@ -39,14 +36,12 @@ public class vp_FPInput : MonoBehaviour
 
 	public vp_FPPlayerEventHandler FPPlayer => GetComponent<vp_FPPlayerEventHandler>();
 
-	static void Ac(vp_Activity a, bool ac) { if (ac) a.TryStart(); else a.TryStop(); }
-
-	public void InputAttack(bool basili) { atesEdiyor = basili; Ac(FPPlayer.Attack, basili); }
-	public void InputJump(bool basili) { Ac(FPPlayer.Jump, basili); }
-	public void Egil() { FPPlayer.Crouch.TryStart(); }
-	public void Kalk() { FPPlayer.Crouch.TryStop(); }
-	public void KameraZoomGir() { FPPlayer.Zoom.TryStart(); }
-	public void KameraZoomCik() { FPPlayer.Zoom.TryStop(); }
+	public void InputAttack(bool basili) { atesEdiyor = FPPlayer.Attack.Active = basili; }
+	public void InputJump(bool basili) { FPPlayer.Jump.Active = basili; }
+	public void Egil() { FPPlayer.Crouch.Active = true; }
+	public void Kalk() { FPPlayer.Crouch.Active = false; }
+	public void KameraZoomGir() { FPPlayer.Zoom.Active = true; }
+	public void KameraZoomCik() { FPPlayer.Zoom.Active = false; }
 }
 
 public class vp_FPController : MonoBehaviour

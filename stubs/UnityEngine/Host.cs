@@ -131,9 +131,10 @@ namespace UnityEngine
 		internal static void Added(Component c)
 		{
 			if (c is not MonoBehaviour) { c.awoken = true; return; }
-			if (c.go.asset || !c.go.activeInHierarchy) return;
-			if (depth > 0) Wake(c); else queue.Add(c);
+			if (!c.go.asset && c.go.activeInHierarchy) Due(c);
 		}
+
+		static void Due(Component c) { if (depth > 0) Wake(c); else if (!queue.Contains(c)) queue.Add(c); }
 
 		static void Wake(Component c)
 		{
@@ -152,7 +153,7 @@ namespace UnityEngine
 				{
 					if (c is not MonoBehaviour m || c.dead || o.asset) continue;
 					if (!on) { if (m.awoken && m.enabled) Msg(m, "OnDisable"); StopCo(m); }
-					else if (!m.awoken) { if (depth > 0) Wake(m); else if (!queue.Contains(m)) queue.Add(m); }
+					else if (!m.awoken) Due(m);
 					else if (m.enabled) Msg(m, "OnEnable");
 				}
 		}

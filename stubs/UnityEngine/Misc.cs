@@ -78,7 +78,7 @@ namespace UnityEngine
 	{
 		public static int width = 1920, height = 1080;
 		public static bool fullScreen;
-		public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate = 0)
+		public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate)
 		{
 			Screen.width = width; Screen.height = height; fullScreen = fullscreen;
 		}
@@ -105,7 +105,7 @@ namespace UnityEngine
 	public static class QualitySettings
 	{
 		internal static int level;
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) => level = index;
+		public static void SetQualityLevel(int index) => level = index;
 		public static int GetQualityLevel() => level;
 	}
 
@@ -115,8 +115,6 @@ namespace UnityEngine
 		public static void Quit() => Host.QuitCalled = true;
 		public static void LoadLevel(int index) => SceneManagement.SceneManager.LoadScene(index);
 	}
-
-	public class AsyncOperation { }
 
 	public class Material : Object
 	{
@@ -160,7 +158,7 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour { }
 
-	public enum DepthTextureMode { None = 0, Depth = 1 }
+	public enum DepthTextureMode { None, Depth }
 
 	public class Camera : Behaviour
 	{
@@ -190,10 +188,9 @@ namespace UnityEngine
 		public bool blocksRaycasts = true;
 	}
 
-	[AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class SpaceAttribute : Attribute { public SpaceAttribute(float height = 8) { } }
-	[AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+	public class SpaceAttribute : Attribute { public SpaceAttribute(float height) { } }
+	public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
 	public class RequireComponent : Attribute
 	{
 		internal Type type;
@@ -203,7 +200,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-	public enum GraphicsDeviceType { Null = 4, OpenGLES2 = 8, OpenGLES3 = 11, Vulkan = 21 }
+	public enum GraphicsDeviceType { Null = 4, OpenGLES2 = 8, OpenGLES3 = 11 }
 }
 
 namespace UnityEngine.AI
@@ -221,10 +218,9 @@ namespace UnityEngine.SceneManagement
 			Host.LoadedScene = sceneBuildIndex;
 			foreach (var g in Host.scene.Where(g => g.transform.p is null).ToList()) Object.Destroy(g);
 		}
-		public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex)
+		public static void UnloadSceneAsync(int sceneBuildIndex)
 		{
 			if (sceneBuildIndex == Host.LoadedScene) LoadScene(-1);
-			return new AsyncOperation();
 		}
 	}
 }

@@ -22,7 +22,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object o) => Host.Destroy(o);
 		public static Object Instantiate(Object o) => Host.Clone(o, null, default);
-		public static Object Instantiate(Object o, Vector3 position, Quaternion rotation) => Host.Clone(o, position, rotation);
 		public static T Instantiate<T>(T o, Vector3 position, Quaternion rotation) where T : Object => (T)Host.Clone(o, position, rotation);
 		public static Object[] FindObjectsOfType(Type t) =>
 			Host.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.comps).Where(c => t.IsInstanceOfType(c) && !c.dead).ToArray();
@@ -39,7 +38,6 @@ namespace UnityEngine
 		public int layer;
 		public Transform transform { get; internal set; }
 		internal GameObject(GameObject src) { name = src.name; tag = src.tag; layer = src.layer; self = src.self; }
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;
@@ -97,7 +95,6 @@ namespace UnityEngine
 		public Transform transform => go.transform;
 		public string tag { get => go.tag; set => go.tag = value; }
 		public override string name { get => go.name; set => go.name = value; }
-		public Component GetComponent(Type t) => go.GetComponent(t);
 		public T GetComponent<T>() => go.GetComponent<T>();
 		public T[] GetComponents<T>() => go.GetComponents<T>();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
@@ -134,8 +131,7 @@ namespace UnityEngine
 		internal bool done;
 	}
 
-	public class YieldInstruction { }
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		internal float s;
 		public WaitForSeconds(float seconds) { s = seconds; }

@@ -9,12 +9,11 @@ namespace UnityEngine
 	{
 		public bool isTrigger;
 		public bool enabled = true;
-		public Vector3 center;
 		public Rigidbody attachedRigidbody
 		{
 			get { for (var t = transform; t is not null; t = t.p) { var r = t.GetComponent<Rigidbody>(); if (r) return r; } return null; }
 		}
-		internal Vector3 Center => transform.TransformPoint(center);
+		internal Vector3 Center => transform.position;
 		internal virtual Vector3 Half => Vector3.zero;
 		internal virtual float Radius => 0;
 		// The nearest point of this collider to p (p itself when inside).
@@ -49,8 +48,7 @@ namespace UnityEngine
 			float near = 0, far = float.MaxValue;
 			for (int i = 0; i < 3; i++)
 			{
-				float oi = i == 0 ? o.x : i == 1 ? o.y : o.z, di = i == 0 ? d.x : i == 1 ? d.y : d.z;
-				float lo = (i == 0 ? c.x - h.x : i == 1 ? c.y - h.y : c.z - h.z), hi = (i == 0 ? c.x + h.x : i == 1 ? c.y + h.y : c.z + h.z);
+				float oi = At(o, i), di = At(d, i), lo = At(c, i) - At(h, i), hi = At(c, i) + At(h, i);
 				if (MathF.Abs(di) < 1e-9f) { if (oi < lo || oi > hi) return -1; continue; }
 				float t1 = (lo - oi) / di, t2 = (hi - oi) / di;
 				near = Math.Max(near, Math.Min(t1, t2));
@@ -59,6 +57,7 @@ namespace UnityEngine
 			}
 			return near;
 		}
+		static float At(Vector3 v, int i) => i == 0 ? v.x : i == 1 ? v.y : v.z;
 	}
 
 	public class BoxCollider : Collider
@@ -106,14 +105,14 @@ namespace UnityEngine
 
 		static List<Collider> Colliders() => Host.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.comps.OfType<Collider>()).Where(c => c.enabled && !c.dead).ToList();
 
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity)
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
 		{
 			hitInfo = default;
 			var d = direction.normalized;
 			foreach (var c in Colliders())
 			{
 				float t = c.Hit(origin, d);
-				if (t >= 0 && t <= maxDistance && (!hitInfo.collider || t < hitInfo.distance))
+				if (t >= 0 && (!hitInfo.collider || t < hitInfo.distance))
 					hitInfo = new RaycastHit { collider = c, distance = t, point = origin + d * t };
 			}
 			return hitInfo.collider;
@@ -133,15 +132,12 @@ namespace UnityEngine
 				if (!r.isKinematic) r.transform.position += r.velocity * dt;
 			var cs = Colliders();
 			var rbs = cs.Select(c => c.attachedRigidbody).ToList();
-			var box = cs.Select(c => (c: c.Center, h: c is SphereCollider ? Vector3.one * c.Radius : c.Half)).ToList();
 			var now = new HashSet<(long, long)>();
 			for (int i = 0; i < cs.Count; i++)
 				for (int j = i + 1; j < cs.Count; j++)
 				{
 					Collider a = cs[i], b = cs[j];
 					Rigidbody ra = rbs[i], rb = rbs[j];
-					Vector3 d = box[i].c - box[j].c, h = box[i].h + box[j].h;
-					if (MathF.Abs(d.x) > h.x || MathF.Abs(d.y) > h.y || MathF.Abs(d.z) > h.z) continue;
 					if (a.gameObject == b.gameObject || (ra && ra == rb) || !a.Overlaps(b)) continue;
 					var key = a.id < b.id ? (a.id, b.id) : (b.id, a.id);
 					now.Add(key);

@@ -12,7 +12,7 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 
 		public Transform parent { get => p; set => SetParent(value); }
-		public void SetParent(Transform parent, bool worldPositionStays = true)
+		public void SetParent(Transform parent)
 		{
 			Vector3 wp = position, ws = lossyScale;
 			Quaternion wr = rotation;
@@ -20,13 +20,10 @@ namespace UnityEngine
 			p?.children.Remove(this);
 			p = parent;
 			p?.children.Add(this);
-			if (worldPositionStays)
-			{
-				position = wp;
-				rotation = wr;
-				var s = p is null ? Vector3.one : p.lossyScale;
-				localScale = new Vector3(ws.x / s.x, ws.y / s.y, ws.z / s.z);
-			}
+			position = wp;
+			rotation = wr;
+			var s = p is null ? Vector3.one : p.lossyScale;
+			localScale = new Vector3(ws.x / s.x, ws.y / s.y, ws.z / s.z);
 			if (was != go.activeInHierarchy) Host.ActiveChanged(go, !was);
 		}
 		public Transform root => p is null ? this : p.root;
@@ -52,12 +49,11 @@ namespace UnityEngine
 			set => localRotation = p is null ? value : Quaternion.Inverse(p.rotation) * value;
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+		public Vector3 localEulerAngles => localRotation.eulerAngles;
 		public Vector3 forward => rotation * Vector3.forward;
 		public Vector3 right => rotation * Vector3.right;
 		public Vector3 up => rotation * Vector3.up;
 		public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - position, Vector3.up);
-		public void LookAt(Transform target) => LookAt(target.position);
 	}
 
 	public class RectTransform : Transform

@@ -43,21 +43,19 @@ namespace UnityEngine.UI
 		public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
 	}
 
-	public class Selectable : Behaviour { }
+	public class Button : Behaviour { }
 
-	public class Button : Selectable { }
-
-	public class Dropdown : Selectable
+	public class Dropdown : Behaviour
 	{
 		public int value;
 	}
 
-	public class Toggle : Selectable
+	public class Toggle : Behaviour
 	{
 		public bool isOn;
 	}
 
-	public class InputField : Selectable
+	public class InputField : Behaviour
 	{
 		public string text = "";
 	}
@@ -72,29 +70,27 @@ namespace UnityEngine.EventSystems
 		public Vector2 position;
 	}
 
-	public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick, Drag }
+	public enum EventTriggerType { PointerDown, PointerUp, Drag }
 
-	public interface IEventSystemHandler { }
-	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
-	public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+	public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
+	public interface IDragHandler { void OnDrag(PointerEventData eventData); }
 
 	// The host calls the handlers as the EventSystem would; each runs the entries of its type.
-	public class EventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDragHandler
+	public class EventTrigger : MonoBehaviour
 	{
 		public class TriggerEvent : Events.UnityEvent<BaseEventData> { }
 		public class Entry
 		{
-			public EventTriggerType eventID = EventTriggerType.PointerClick;
-			public TriggerEvent callback = new TriggerEvent();
+			public EventTriggerType eventID;
+			public TriggerEvent callback;
 		}
 		public List<Entry> triggers = new List<Entry>();
 		void Run(EventTriggerType id, BaseEventData data)
 		{
-			if (triggers != null) foreach (var e in triggers.ToArray()) if (e.eventID == id) e.callback.Invoke(data);
+			foreach (var e in triggers.ToArray()) if (e.eventID == id) e.callback.Invoke(data);
 		}
-		public virtual void OnPointerDown(PointerEventData eventData) => Run(EventTriggerType.PointerDown, eventData);
-		public virtual void OnPointerUp(PointerEventData eventData) => Run(EventTriggerType.PointerUp, eventData);
-		public virtual void OnDrag(PointerEventData eventData) => Run(EventTriggerType.Drag, eventData);
+		public void OnPointerDown(PointerEventData eventData) => Run(EventTriggerType.PointerDown, eventData);
+		public void OnPointerUp(PointerEventData eventData) => Run(EventTriggerType.PointerUp, eventData);
+		public void OnDrag(PointerEventData eventData) => Run(EventTriggerType.Drag, eventData);
 	}
 }
