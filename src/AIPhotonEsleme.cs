@@ -563,6 +563,7 @@ public class AIPhotonEsleme : Photon.MonoBehaviour
                 GameObject.FindGameObjectWithTag("KimKimiVurdu").GetComponent<OldurduYazi>().YaziYazdir(isim, ai_isim);
                 GetComponent<TacticalAI.HealthScript>().DeathCheck();
                 aiOldu = true;
+                CanvasPosSifirla.mySelf.GetComponent<Oyuniciskor>().yapayzekasayisi--;
                 yazdironce = false;
                 kendineDonme = true;
             }

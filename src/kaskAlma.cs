@@ -259,7 +259,7 @@ public class kaskAlma : MonoBehaviour
 
     void OnTriggerExit(Collider col)
     {
-        if (col.GetComponent<RoottanErisim>())
+        if (col.GetComponent<RoottanErisim>() && col == playerC)
         {
             CikisYap();
            

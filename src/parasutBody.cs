@@ -363,7 +363,7 @@ public class parasutBody : Photon.MonoBehaviour
                 yerde = true;
                 Debug.Log("OnCollisionEnterismine");
                 mySpawnerObject.GetComponent<vp_FPController>().SetPosition(other.contacts[0].point);
-                mySpawnerObject.transform.eulerAngles = new Vector3(0, adam.transform.localEulerAngles.y, 0);
+                mySpawnerObject.transform.eulerAngles = new Vector3(0, adam.transform.eulerAngles.y, 0);
                 StartCoroutine(yereIndi());
                 if (mySpawnerObject)
                 {

@@ -109,7 +109,11 @@ public class EsyaTests : SahneTesti
 		Host.Step();
 		Assert.Equal(new[] { "kask", "pistol" }, Ikonlar.Select(i => i.transform.GetChild(0).GetComponent<Image>().sprite.name));
 		Assert.Equal(new[] { 0f, -40 }, Ikonlar.Select(i => i.transform.localPosition.y));
-		SahneKur.Ekle<RoottanErisim>("Diger").gameObject.AddComponent<BoxCollider>().transform.position = new Vector3(5, 1, -.5f);
+		var diger = SahneKur.Ekle<RoottanErisim>("Diger").gameObject.AddComponent<BoxCollider>().transform;
+		diger.position = new Vector3(5, 1, -.5f);
+		Host.Step();
+		Assert.Equal(2, Ikonlar.Length);
+		diger.position = new Vector3(50, 1, 0);
 		Host.Step();
 		Assert.Equal(2, Ikonlar.Length);
 		p.transform.position = new Vector3(0, 1, 0);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -287,5 +288,32 @@ public class HudTests : SahneTesti
 		Host.Run(0.2f);
 		Assert.Equal((biter, biter ? 0 : -1, !biter), (Kazandi.kazandi, Host.LoadedScene, PhotonNetwork.inRoom));
 		if (biter) Assert.Equal(zaman, Kazandi.survivalTime);
+		Assert.NotEqual("00:01", zaman);
+	}
+
+	// Computer players count as left until each one's death; a repeated death lowers nothing.
+	[Fact]
+	public void H10_YapayZekalarOlunceBiter()
+	{
+		Kazandi.kazandi = false;
+		m.zamanlayici.time = 1;
+		YapayZekaTests.Prefab("Photon1");
+		var oy = Ekle<OldurduYazi>();
+		oy.tag = "KimKimiVurdu";
+		oy.oldurduYazi = Ekle<Text>();
+		var ai = new[] { 1, 2, 3 }.Select(x => PhotonNetwork.Instantiate("Photon1", new Vector3(x * 5, 0, 0), Quaternion.identity, 0).GetComponent<AIPhotonEsleme>()).ToArray();
+		var sol = m.kanvas.GetComponent<Oyuniciskor>().oyuniciskorText2;
+		Host.Run(1.5f);
+		Assert.Equal("4 LEFT", sol.text);
+		ai[0].Oldu();
+		Host.Step();
+		Assert.Equal("3 LEFT", sol.text);
+		for (int i = 0; i < 2; i++) { PhotonHost.RPC(ai[1].photonView.viewID, "vuranKim", "X", ai[1].photonView.viewID); Host.Step(); }
+		Assert.Equal("2 LEFT", sol.text);
+		ai[2].Oldu();
+		Host.Run(9.9f);
+		Assert.Equal(("1 LEFT", -1), (sol.text, Host.LoadedScene));
+		Host.Run(0.2f);
+		Assert.True(Kazandi.kazandi && Host.LoadedScene == 0);
 	}
 }

@@ -88,6 +88,10 @@ public class UcusTests : SahneTesti
 		Assert.Single(Object.FindObjectsOfType<UcakGidis>());
 		Assert.Equal(Vector3.one, mac.ucakBinis.bigmapPl.transform.localScale);
 		Assert.True(mac.zaman.text == "0" && mac.alan.transform.localScale.x < 1000);
+		var kalan = TimeSpan.ParseExact(Hud(), "mm\\:ss", null).TotalSeconds;
+		Assert.Equal(Math.Floor((mac.alan.transform.localScale.x - 50) / 2), kalan);
+		Host.Run(2);
+		Assert.Equal(kalan - 2, TimeSpan.ParseExact(Hud(), "mm\\:ss", null).TotalSeconds);
 	}
 
 	[Fact]
@@ -260,6 +264,7 @@ public class UcusTests : SahneTesti
 		var ub = mac.ucakBinis;
 		var (dh, b) = (mac.oyuncu.GetComponent<vp_PlayerDamageHandler>(), Atla(mac));
 		while (!b.yerde) Host.Step();
+		Assert.Equal(b.adam.transform.eulerAngles.y, mac.oyuncu.transform.eulerAngles.y, 2);
 		var p = mac.oyuncu.transform.position;
 		Assert.True(Vector3.Distance(b.transform.position, p) < 1.5f && p.y < 0.01f);
 		Assert.True(ub.oyunKamera.enabled && ub.minimapPl.activeSelf && ub.bigmapPl.activeSelf && !ub.ates.activeSelf);

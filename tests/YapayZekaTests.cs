@@ -40,7 +40,7 @@ public class YapayZekaTests : SahneTesti
 		Host.Awaken();
 	}
 
-	static void Prefab(string isim)
+	internal static void Prefab(string isim)
 	{
 		var o = new GameObject(isim, typeof(PhotonView), typeof(BaseScript), typeof(GunScript), typeof(HealthScript), typeof(TargetScript), typeof(RotateToAimGunScript),
 			typeof(CoverFinderScript), typeof(AnimationScript), typeof(NavmeshInterface), typeof(UnityEngine.AI.NavMeshAgent));
