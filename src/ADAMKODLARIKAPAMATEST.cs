@@ -8,7 +8,7 @@ public class ADAMKODLARIKAPAMATEST : MonoBehaviour {
         Component[] componentList = transform.root.GetComponent<CanvasPosSifirla>().rootObj.GetComponents<Component>();
         foreach (Component i in componentList)
         {            
-            if(!i.GetType().Equals(typeof(Transform)) && !i.GetType().Equals(typeof(Transform)) && !i.GetType().Equals(typeof(Transform)))
+            if(!i.GetType().Equals(typeof(Transform)) && !i.GetType().Equals(typeof(RectTransform)))
             {
                 Destroy(i);
                 break;

@@ -34,18 +34,18 @@ public class AQUAS_BubbleMorph : MonoBehaviour
         }
         else if (t >= tTarget / 2 && t < tTarget)
         {
-            skinnedMeshRenderer.SetBlendShapeWeight(0, Mathf.Lerp(50, 100, t / tTarget));
-            skinnedMeshRenderer.SetBlendShapeWeight(1, Mathf.Lerp(0, 50, t / tTarget));
+            skinnedMeshRenderer.SetBlendShapeWeight(0, Mathf.Lerp(50, 100, (t - tTarget / 2) / (tTarget / 2)));
+            skinnedMeshRenderer.SetBlendShapeWeight(1, Mathf.Lerp(0, 50, (t - tTarget / 2) / (tTarget / 2)));
         }
         else if (t >= tTarget && t < tTarget * 1.5f)
         {
-            skinnedMeshRenderer.SetBlendShapeWeight(0, Mathf.Lerp(100, 50, t / (tTarget * 1.5f)));
-            skinnedMeshRenderer.SetBlendShapeWeight(1, Mathf.Lerp(50, 100, t / (tTarget * 1.5f)));
+            skinnedMeshRenderer.SetBlendShapeWeight(0, Mathf.Lerp(100, 50, (t - tTarget) / (tTarget / 2)));
+            skinnedMeshRenderer.SetBlendShapeWeight(1, Mathf.Lerp(50, 100, (t - tTarget) / (tTarget / 2)));
         }
         else if (t >= tTarget * 1.5f && t < tTarget * 2f)
         {
-            skinnedMeshRenderer.SetBlendShapeWeight(0, Mathf.Lerp(50, 0, t / (tTarget * 2f)));
-            skinnedMeshRenderer.SetBlendShapeWeight(1, Mathf.Lerp(100, 50, t / (tTarget * 2f)));
+            skinnedMeshRenderer.SetBlendShapeWeight(0, Mathf.Lerp(50, 0, (t - tTarget * 1.5f) / (tTarget / 2)));
+            skinnedMeshRenderer.SetBlendShapeWeight(1, Mathf.Lerp(100, 50, (t - tTarget * 1.5f) / (tTarget / 2)));
         }
         else
         {

@@ -107,28 +107,28 @@ public class KarakterShaderDegis : MonoBehaviour
                 // The first matching branch wins. A slot whose material appears in none of the
                 // branches adds nothing, so the assigned array ends up shorter and that material
                 // leaves the renderer.
-                if (MR[x].materials[0] == G3_pistolmat)
+                if (MR[x].sharedMaterials[0] == G3_pistolmat)
                 {
                     Newmats.Add(G2_pistolmat);
 
                 }
-                else if (MR[x].materials[0] == G3_Assoultmat)
+                else if (MR[x].sharedMaterials[0] == G3_Assoultmat)
                 {
                     Newmats.Add(G2_Assoultmat);
                 }
-                else if (MR[x].materials[0] == G3_Shotgunmat)
+                else if (MR[x].sharedMaterials[0] == G3_Shotgunmat)
                 {
                     Newmats.Add(G2_Shotgunmat);
                 }
-                else if (MR[x].materials[0] == G3_Grenademat)
+                else if (MR[x].sharedMaterials[0] == G3_Grenademat)
                 {
                     Newmats.Add(G2_Grenademat);
                 }
-                else if (MR[x].materials[0] == G3_Snipermat)
+                else if (MR[x].sharedMaterials[0] == G3_Snipermat)
                 {
                     Newmats.Add(G2_Snipermat);
                 }
-                else if (MR[x].materials[0] == G3_Kaskmat)
+                else if (MR[x].sharedMaterials[0] == G3_Kaskmat)
                 {
                     Newmats.Add(G2_Kaskmat);
                 }
@@ -136,30 +136,30 @@ public class KarakterShaderDegis : MonoBehaviour
 
 
             // Same mapping for the second slot, read only when the renderer has one.
-            if (MR[x].materials.ElementAtOrDefault(1) != null)
+            if (MR[x].sharedMaterials.ElementAtOrDefault(1) != null)
             {
-                if (MR[x].materials[1] == G3_pistolmat)
+                if (MR[x].sharedMaterials[1] == G3_pistolmat)
                 {
                     Newmats.Add(G2_pistolmat);
 
                 }
-                else if (MR[x].materials[1] == G3_Assoultmat)
+                else if (MR[x].sharedMaterials[1] == G3_Assoultmat)
                 {
                     Newmats.Add(G2_Assoultmat);
                 }
-                else if (MR[x].materials[1] == G3_Shotgunmat)
+                else if (MR[x].sharedMaterials[1] == G3_Shotgunmat)
                 {
                     Newmats.Add(G2_Shotgunmat);
                 }
-                else if (MR[x].materials[1] == G3_Grenademat)
+                else if (MR[x].sharedMaterials[1] == G3_Grenademat)
                 {
                     Newmats.Add(G2_Grenademat);
                 }
-                else if (MR[x].materials[1] == G3_Snipermat)
+                else if (MR[x].sharedMaterials[1] == G3_Snipermat)
                 {
                     Newmats.Add(G2_Snipermat);
                 }
-                else if (MR[x].materials[1] == G3_Kaskmat)
+                else if (MR[x].sharedMaterials[1] == G3_Kaskmat)
                 {
                     Newmats.Add(G2_Kaskmat);
                 }
@@ -183,73 +183,73 @@ public class KarakterShaderDegis : MonoBehaviour
                 
                 // Same first-match rule as the mesh pass: an unmatched slot contributes nothing to
                 // the new array.
-                if (SMR[x].materials[0] == G3_dovme1)
+                if (SMR[x].sharedMaterials[0] == G3_dovme1)
                 {
                     Newmats.Add(G2_dovme1);
                     Debug.Log("*****************************************************************************************************");
                 }
-                else if (SMR[x].materials[0] == G3_dovme2)
+                else if (SMR[x].sharedMaterials[0] == G3_dovme2)
                 {
                     Newmats.Add(G2_dovme2);
                     Debug.Log("*****************************************************************************************************");
                 }
-                else if (SMR[x].materials[0] == G3_dovme3)
+                else if (SMR[x].sharedMaterials[0] == G3_dovme3)
                 {
                     Newmats.Add(G2_dovme3);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[0] == G3_dovme4)
+                else if (SMR[x].sharedMaterials[0] == G3_dovme4)
                 {
                     Newmats.Add(G2_dovme4);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[0] == G3_dovme5)
+                else if (SMR[x].sharedMaterials[0] == G3_dovme5)
                 {
                     Newmats.Add(G2_dovme5);
                     Debug.Log("*****************************************************************************************************");
                     }
-                else if (SMR[x].materials[0] == G3_dovme6)
+                else if (SMR[x].sharedMaterials[0] == G3_dovme6)
                 {
                     Newmats.Add(G2_dovme6);
                     Debug.Log("*****************************************************************************************************");
                 }
-                else if (SMR[x].materials[0] == G3_dovme7)
+                else if (SMR[x].sharedMaterials[0] == G3_dovme7)
                 {
                     Newmats.Add(G2_dovme7);
                     Debug.Log("*****************************************************************************************************");
                     }
-                else if (SMR[x].materials[0] == G3_dovme8)
+                else if (SMR[x].sharedMaterials[0] == G3_dovme8)
                 {
                     Newmats.Add(G2_dovme8);
                     Debug.Log("*****************************************************************************************************");
                     }
-                else if (SMR[x].materials[0] == G3_dovme9)
+                else if (SMR[x].sharedMaterials[0] == G3_dovme9)
                 {
                     Newmats.Add(G2_dovme9);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[0] == G3_LocalDefaul)
+                else if (SMR[x].sharedMaterials[0] == G3_LocalDefaul)
                 {
                     Newmats.Add(G2_LocalDefaul);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[0] == G3_Soldier2Text)
+                else if (SMR[x].sharedMaterials[0] == G3_Soldier2Text)
                 {
                     Newmats.Add(G2_Soldier2Text);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[0] == G3_Soldier3Text)
+                else if (SMR[x].sharedMaterials[0] == G3_Soldier3Text)
                 {
                     Newmats.Add(G2_Soldier3Text);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[0] == G3_Soldier4Text)
+                else if (SMR[x].sharedMaterials[0] == G3_Soldier4Text)
                 {
                     Newmats.Add(G2_Soldier4Text);
                     Debug.Log("*****************************************************************************************************");
@@ -258,75 +258,75 @@ public class KarakterShaderDegis : MonoBehaviour
 
 
             // Second slot, same mapping, read only when the renderer has one.
-            if (SMR[x].materials.ElementAtOrDefault(1) != null)
+            if (SMR[x].sharedMaterials.ElementAtOrDefault(1) != null)
             {
-                if (SMR[x].materials[1] == G3_dovme1)
+                if (SMR[x].sharedMaterials[1] == G3_dovme1)
                 {
                     Newmats.Add(G2_dovme1);
                     Debug.Log("*****************************************************************************************************");
                 }
-                else if (SMR[x].materials[1] == G3_dovme2)
+                else if (SMR[x].sharedMaterials[1] == G3_dovme2)
                 {
                     Newmats.Add(G2_dovme2);
                     Debug.Log("*****************************************************************************************************");
                 }
-                else if (SMR[x].materials[1] == G3_dovme3)
+                else if (SMR[x].sharedMaterials[1] == G3_dovme3)
                 {
                     Newmats.Add(G2_dovme3);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[1] == G3_dovme4)
+                else if (SMR[x].sharedMaterials[1] == G3_dovme4)
                 {
                     Newmats.Add(G2_dovme4);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[1] == G3_dovme5)
+                else if (SMR[x].sharedMaterials[1] == G3_dovme5)
                 {
                     Newmats.Add(G2_dovme5);
                     Debug.Log("*****************************************************************************************************");
                 }
-                else if (SMR[x].materials[1] == G3_dovme6)
+                else if (SMR[x].sharedMaterials[1] == G3_dovme6)
                 {
                     Newmats.Add(G2_dovme6);
                     Debug.Log("*****************************************************************************************************");
                 }
-                else if (SMR[x].materials[1] == G3_dovme7)
+                else if (SMR[x].sharedMaterials[1] == G3_dovme7)
                 {
                     Newmats.Add(G2_dovme7);
                     Debug.Log("*****************************************************************************************************");
                 }
-                else if (SMR[x].materials[1] == G3_dovme8)
+                else if (SMR[x].sharedMaterials[1] == G3_dovme8)
                 {
                     Newmats.Add(G2_dovme8);
                     Debug.Log("*****************************************************************************************************");
                 }
-                else if (SMR[x].materials[1] == G3_dovme9)
+                else if (SMR[x].sharedMaterials[1] == G3_dovme9)
                 {
                     Newmats.Add(G2_dovme9);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[1] == G3_LocalDefaul)
+                else if (SMR[x].sharedMaterials[1] == G3_LocalDefaul)
                 {
                     Newmats.Add(G2_LocalDefaul);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[1] == G3_Soldier2Text)
+                else if (SMR[x].sharedMaterials[1] == G3_Soldier2Text)
                 {
                     Newmats.Add(G2_Soldier2Text);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[1] == G3_Soldier3Text)
+                else if (SMR[x].sharedMaterials[1] == G3_Soldier3Text)
                 {
                     Newmats.Add(G2_Soldier3Text);
                     Debug.Log("*****************************************************************************************************");
 
                 }
-                else if (SMR[x].materials[1] == G3_Soldier4Text)
+                else if (SMR[x].sharedMaterials[1] == G3_Soldier4Text)
                 {
                     Newmats.Add(G2_Soldier4Text);
                     Debug.Log("*****************************************************************************************************");
@@ -356,35 +356,35 @@ public class KarakterShaderDegis : MonoBehaviour
         for (int x = 0; x < MR.Length; x++)
         {
             List<Material> Newmats = new List<Material>();
-            Debug.Log("---------obbbb---------------------------------------  " + MR[x].materials.Length.ToString());
+            Debug.Log("---------obbbb---------------------------------------  " + MR[x].sharedMaterials.Length.ToString());
                 // ElementAtOrDefault returns null for an index past the end of the array, so a
                 // one-slot renderer skips this block instead of throwing. An empty slot is skipped
                 // the same way.
-                if (MR[x].materials.ElementAtOrDefault(0) != null)
+                if (MR[x].sharedMaterials.ElementAtOrDefault(0) != null)
                 {
-                    if (MR[x].materials[0] == G2_pistolmat)
+                    if (MR[x].sharedMaterials[0] == G2_pistolmat)
                     {
                         Newmats.Add(G3_pistolmat);
 
                     }
-                    else if (MR[x].materials[0] == G2_Assoultmat)
+                    else if (MR[x].sharedMaterials[0] == G2_Assoultmat)
                     {
                         Newmats.Add(G3_Assoultmat);
                     }
-                    else if (MR[x].materials[0] == G2_Shotgunmat)
+                    else if (MR[x].sharedMaterials[0] == G2_Shotgunmat)
                     {
                         Newmats.Add(G3_Shotgunmat);
                     }
-                    else if (MR[x].materials[0] == G2_Grenademat)
+                    else if (MR[x].sharedMaterials[0] == G2_Grenademat)
                     {
                         Newmats.Add(G3_Grenademat);
                     }
-                    else if (MR[x].materials[0] == G2_Snipermat)
+                    else if (MR[x].sharedMaterials[0] == G2_Snipermat)
                     {
                         Newmats.Add(G3_Snipermat);
                         Debug.Log("888888888888888888888888888888888888888888888888888888888888888888");
                     }
-                    else if (MR[x].materials[0] == G2_Kaskmat)
+                    else if (MR[x].sharedMaterials[0] == G2_Kaskmat)
                     {
                         Newmats.Add(G3_Kaskmat);
                     }
@@ -396,31 +396,31 @@ public class KarakterShaderDegis : MonoBehaviour
 
                 // Same guard for the second slot. For example, a renderer with one mapped slot
                 // ends up with only its converted first material.
-                if (MR[x].materials.ElementAtOrDefault(1) != null)
+                if (MR[x].sharedMaterials.ElementAtOrDefault(1) != null)
                 {
-                    if (MR[x].materials[1] == G2_pistolmat)
+                    if (MR[x].sharedMaterials[1] == G2_pistolmat)
                     {
                         Newmats.Add(G3_pistolmat);
 
                     }
-                    else if (MR[x].materials[1] == G2_Assoultmat)
+                    else if (MR[x].sharedMaterials[1] == G2_Assoultmat)
                     {
                         Newmats.Add(G3_Assoultmat);
                     }
-                    else if (MR[x].materials[1] == G2_Shotgunmat)
+                    else if (MR[x].sharedMaterials[1] == G2_Shotgunmat)
                     {
                         Newmats.Add(G3_Shotgunmat);
                     }
-                    else if (MR[x].materials[1] == G2_Grenademat)
+                    else if (MR[x].sharedMaterials[1] == G2_Grenademat)
                     {
                         Newmats.Add(G3_Grenademat);
                     }
-                    else if (MR[x].materials[1] == G2_Snipermat)
+                    else if (MR[x].sharedMaterials[1] == G2_Snipermat)
                     {
                         Newmats.Add(G3_Snipermat);
                         Debug.Log("888888888888888888888888888888888888888888888888888888888888888888");
                     }
-                    else if (MR[x].materials[1] == G2_Kaskmat)
+                    else if (MR[x].sharedMaterials[1] == G2_Kaskmat)
                     {
                         Newmats.Add(G3_Kaskmat);
                     }
@@ -435,78 +435,78 @@ public class KarakterShaderDegis : MonoBehaviour
         {
             List<Material> Newmats = new List<Material>();
 
-            Debug.Log("---------obbbb---------------------------------------  " + SMR[x].materials.Length.ToString());
+            Debug.Log("---------obbbb---------------------------------------  " + SMR[x].sharedMaterials.Length.ToString());
                 Debug.Log("BURADA******************************************");
                 // Guarded like the mesh pass, so skinned meshes with a single slot are handled.
-                if (SMR[x].materials.ElementAtOrDefault(0) != null)
+                if (SMR[x].sharedMaterials.ElementAtOrDefault(0) != null)
                 {
-                    if (SMR[x].materials[0] == G2_dovme1)
+                    if (SMR[x].sharedMaterials[0] == G2_dovme1)
                     {
                         Newmats.Add(G3_dovme1);
 
                     }
-                    else if (SMR[x].materials[0] == G2_dovme2)
+                    else if (SMR[x].sharedMaterials[0] == G2_dovme2)
                     {
                         Newmats.Add(G3_dovme2);
                         Debug.Log("*****************************************************************************************************");
                     }
-                    else if (SMR[x].materials[0] == G2_dovme3)
+                    else if (SMR[x].sharedMaterials[0] == G2_dovme3)
                     {
                         Newmats.Add(G3_dovme3);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[0] == G2_dovme4)
+                    else if (SMR[x].sharedMaterials[0] == G2_dovme4)
                     {
                         Newmats.Add(G3_dovme4);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[0] == G2_dovme5)
+                    else if (SMR[x].sharedMaterials[0] == G2_dovme5)
                     {
                         Newmats.Add(G3_dovme5);
                         Debug.Log("*****************************************************************************************************");
                     }
-                    else if (SMR[x].materials[0] == G2_dovme6)
+                    else if (SMR[x].sharedMaterials[0] == G2_dovme6)
                     {
                         Newmats.Add(G3_dovme6);
                         Debug.Log("*****************************************************************************************************");
                     }
-                    else if (SMR[x].materials[0] == G2_dovme7)
+                    else if (SMR[x].sharedMaterials[0] == G2_dovme7)
                     {
                         Newmats.Add(G3_dovme7);
                         Debug.Log("*****************************************************************************************************");
                     }
-                    else if (SMR[x].materials[0] == G2_dovme8)
+                    else if (SMR[x].sharedMaterials[0] == G2_dovme8)
                     {
                         Newmats.Add(G3_dovme8);
                         Debug.Log("*****************************************************************************************************");
                     }
-                    else if (SMR[x].materials[0] == G2_dovme9)
+                    else if (SMR[x].sharedMaterials[0] == G2_dovme9)
                     {
                         Newmats.Add(G3_dovme9);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[0] == G2_LocalDefaul)
+                    else if (SMR[x].sharedMaterials[0] == G2_LocalDefaul)
                     {
                         Newmats.Add(G3_LocalDefaul);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[0] == G2_Soldier2Text)
+                    else if (SMR[x].sharedMaterials[0] == G2_Soldier2Text)
                     {
                         Newmats.Add(G3_Soldier2Text);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[0] == G2_Soldier3Text)
+                    else if (SMR[x].sharedMaterials[0] == G2_Soldier3Text)
                     {
                         Newmats.Add(G3_Soldier3Text);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[0] == G2_Soldier4Text)
+                    else if (SMR[x].sharedMaterials[0] == G2_Soldier4Text)
                     {
                         Newmats.Add(G3_Soldier4Text);
                         Debug.Log("*****************************************************************************************************");
@@ -515,75 +515,75 @@ public class KarakterShaderDegis : MonoBehaviour
                 }
 
                 // Second-slot guard; when the renderer has one slot, nothing is added here.
-                if (SMR[x].materials.ElementAtOrDefault(1) != null)
+                if (SMR[x].sharedMaterials.ElementAtOrDefault(1) != null)
                 {
-                    if (SMR[x].materials[1] == G2_dovme1)
+                    if (SMR[x].sharedMaterials[1] == G2_dovme1)
                     {
                         Newmats.Add(G3_dovme1);
 
                     }
-                    else if (SMR[x].materials[1] == G2_dovme2)
+                    else if (SMR[x].sharedMaterials[1] == G2_dovme2)
                     {
                         Newmats.Add(G3_dovme2);
                         Debug.Log("*****************************************************************************************************");
                     }
-                    else if (SMR[x].materials[1] == G2_dovme3)
+                    else if (SMR[x].sharedMaterials[1] == G2_dovme3)
                     {
                         Newmats.Add(G3_dovme3);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[1] == G2_dovme4)
+                    else if (SMR[x].sharedMaterials[1] == G2_dovme4)
                     {
                         Newmats.Add(G3_dovme4);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[1] == G2_dovme5)
+                    else if (SMR[x].sharedMaterials[1] == G2_dovme5)
                     {
                         Newmats.Add(G3_dovme5);
                         Debug.Log("*****************************************************************************************************");
                     }
-                    else if (SMR[x].materials[1] == G2_dovme6)
+                    else if (SMR[x].sharedMaterials[1] == G2_dovme6)
                     {
                         Newmats.Add(G3_dovme6);
                         Debug.Log("*****************************************************************************************************");
                     }
-                    else if (SMR[x].materials[1] == G2_dovme7)
+                    else if (SMR[x].sharedMaterials[1] == G2_dovme7)
                     {
                         Newmats.Add(G3_dovme7);
                         Debug.Log("*****************************************************************************************************");
                     }
-                    else if (SMR[x].materials[1] == G2_dovme8)
+                    else if (SMR[x].sharedMaterials[1] == G2_dovme8)
                     {
                         Newmats.Add(G3_dovme8);
                         Debug.Log("*****************************************************************************************************");
                     }
-                    else if (SMR[x].materials[1] == G2_dovme9)
+                    else if (SMR[x].sharedMaterials[1] == G2_dovme9)
                     {
                         Newmats.Add(G3_dovme9);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[1] == G2_LocalDefaul)
+                    else if (SMR[x].sharedMaterials[1] == G2_LocalDefaul)
                     {
                         Newmats.Add(G3_LocalDefaul);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[1] == G2_Soldier2Text)
+                    else if (SMR[x].sharedMaterials[1] == G2_Soldier2Text)
                     {
                         Newmats.Add(G3_Soldier2Text);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[1] == G2_Soldier3Text)
+                    else if (SMR[x].sharedMaterials[1] == G2_Soldier3Text)
                     {
                         Newmats.Add(G3_Soldier3Text);
                         Debug.Log("*****************************************************************************************************");
 
                     }
-                    else if (SMR[x].materials[1] == G2_Soldier4Text)
+                    else if (SMR[x].sharedMaterials[1] == G2_Soldier4Text)
                     {
                         Newmats.Add(G3_Soldier4Text);
                         Debug.Log("*****************************************************************************************************");

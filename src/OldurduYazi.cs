@@ -23,10 +23,10 @@ public class OldurduYazi : Photon.MonoBehaviour {
 	public void YaziYazdir(string vuran , string vurulan)
 	{
 
+		tumyazi += vuran +" "+oldurdustring +" "+ vurulan + "\n";
+		oldurduYazi.text = tumyazi;
 		if(!corooutineBekle)
 		{
-			tumyazi += vuran +" "+oldurdustring +" "+ vurulan + "\n";
-			oldurduYazi.text = tumyazi;
 			StartCoroutine(YaziReset());
 			
 		}

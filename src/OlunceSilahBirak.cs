@@ -50,7 +50,7 @@ public class OlunceSilahBirak : Photon.MonoBehaviour {
 
             if (playerInventory.GetItem("Knife01") != null)
             {
-                GameObject knifePickup = Instantiate(Resources.Load("PickupAssaultRifle01")) as GameObject;
+                GameObject knifePickup = Instantiate(Resources.Load("PickupKnife01")) as GameObject;
                 SilahiKutuyaSigdir(knifePickup);
                 knifePickup.GetComponent<vp_ItemPickup>().Amount = 1;
             }

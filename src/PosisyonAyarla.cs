@@ -84,7 +84,7 @@ public class PosisyonAyarla : MonoBehaviour {
                 {
                     resmiAyarla(k, transform.parent.GetComponent<Spritelar>().Shotgunshell);
                 }
-                else if (silahlar[k].name == "kask")
+                else if (silahlar[k].name == "kask" || silahlar[k].name == "kasklv2")
                 {
                     resmiAyarla(k, transform.parent.GetComponent<Spritelar>().kask);
                 }
@@ -92,7 +92,7 @@ public class PosisyonAyarla : MonoBehaviour {
                 {
                     resmiAyarla(k, transform.parent.GetComponent<Spritelar>().sniper);
                 }
-                else if (silahlar[k].name == "cantalv1")
+                else if (silahlar[k].name == "cantalv1" || silahlar[k].name == "cantalv2")
                 {
                     resmiAyarla(k, transform.parent.GetComponent<Spritelar>().canta);
                 }

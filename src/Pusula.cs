@@ -12,11 +12,11 @@ public class Pusula : MonoBehaviour {
         Vector3 rotation = this.transform.root.eulerAngles;
         if (rotation.y <= 180f)
         {
-            GetComponent<RectTransform>().localPosition = new Vector3(this.transform.root.localEulerAngles.y * (Screen.width / 360) - transform.parent.GetComponent<RectTransform>().rect.width / 2, 0, 0);
+            GetComponent<RectTransform>().localPosition = new Vector3(this.transform.root.localEulerAngles.y * (Screen.width / 360f) - transform.parent.GetComponent<RectTransform>().rect.width / 2, 0, 0);
         }
         else
         {
-            GetComponent<RectTransform>().localPosition = -new Vector3((this.transform.root.localEulerAngles.y - 180f) * (Screen.width / 360) - transform.parent.GetComponent<RectTransform>().rect.width / 2, 0, 0);
+            GetComponent<RectTransform>().localPosition = -new Vector3((this.transform.root.localEulerAngles.y - 180f) * (Screen.width / 360f) - transform.parent.GetComponent<RectTransform>().rect.width / 2, 0, 0);
         }
 
     }

@@ -131,6 +131,8 @@ public class ScoreYaz : MonoBehaviour
                 PuanYazi.text = (PuanTurunden() + kazanmaextra).ToString() + " " + puan;
                 PuanYazi_W.text = (PuanTurunden() + kazanmaextra).ToString() + " " + puan;
                 ScoreDuzenle();
+                once = false;
+                PlayerPrefs.SetInt("Puan", 0);
             }
             else
             {

@@ -143,6 +143,7 @@ public class Yonlendirme : MonoBehaviour {
                         float distance = Vector3.Distance (CanvasPosSifirla.rootObjePlayer.transform.position, currentPlayer.transform.position);
                         if (currentPlayer.transform.childCount >= 2 && distance <= 15) {
                             HedefYardimFunc (currentPlayer.transform.GetChild (0));
+                            if (hedefsecildi) break;
                         }
                     }
                 }

@@ -86,6 +86,7 @@ public class parasutBody : Photon.MonoBehaviour
             yerde = (bool)stream.ReceiveNext();
             recievedparasutmat = (int)stream.ReceiveNext();
             recievedVucutMaterial = (int)stream.ReceiveNext();
+            VucutMatAyarla();
         }
     }
     void OnEnable()

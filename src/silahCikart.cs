@@ -98,7 +98,7 @@ public class silahCikart : Photon.MonoBehaviour
                 break;
 
             case (9):
-                GameObject bicak = PhotonNetwork.Instantiate("PickupAssaultRifle01Clip", cikartNokta, CanvasPosSifirla.rootObjePlayer.rotation, 0);
+                GameObject bicak = PhotonNetwork.Instantiate("PickupKnife01", cikartNokta, CanvasPosSifirla.rootObjePlayer.rotation, 0);
                 canta.BicakCikar();
                 bicak.transform.eulerAngles = new Vector3(0, 90, 0);
                 break;

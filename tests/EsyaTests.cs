@@ -105,17 +105,19 @@ public class EsyaTests : SahneTesti
 	{
 		Esya("kask", 5);
 		Esya("PickupPistol01", 5, .6f);
+		Esya("kasklv2", 5, .3f);
+		Esya("cantalv2", 5, .3f);
 		p.transform.position = new Vector3(5, 1, 0.3f);
 		Host.Step();
-		Assert.Equal(new[] { "kask", "pistol" }, Ikonlar.Select(i => i.transform.GetChild(0).GetComponent<Image>().sprite.name));
-		Assert.Equal(new[] { 0f, -40 }, Ikonlar.Select(i => i.transform.localPosition.y));
+		Assert.Equal(new[] { "kask", "pistol", "kask", "canta" }, Ikonlar.Select(i => i.transform.GetChild(0).GetComponent<Image>().sprite.name));
+		Assert.Equal(new[] { 0f, -40, -80, -120 }, Ikonlar.Select(i => i.transform.localPosition.y));
 		var diger = SahneKur.Ekle<RoottanErisim>("Diger").gameObject.AddComponent<BoxCollider>().transform;
 		diger.position = new Vector3(5, 1, -.5f);
 		Host.Step();
-		Assert.Equal(2, Ikonlar.Length);
+		Assert.Equal(4, Ikonlar.Length);
 		diger.position = new Vector3(50, 1, 0);
 		Host.Step();
-		Assert.Equal(2, Ikonlar.Length);
+		Assert.Equal(4, Ikonlar.Length);
 		p.transform.position = new Vector3(0, 1, 0);
 		Host.Step();
 		Assert.Empty(Ikonlar);
@@ -219,12 +221,16 @@ public class EsyaTests : SahneTesti
 		Assert.True(GameObject.Find("kask") && !env.kask.activeSelf);
 		Assert.Contains(PhotonHost.Rpcs, r => r.method == "GiyilebilirCikar" && r.target == PhotonTargets.Others && (int)r.args[0] == 10);
 		Assert.Equal(new[] { 1 }, Satirlar);
+		env.Items["Knife01"] = 1;
+		panel.gameObject.SetActive(false);
+		Birak(4);
+		Assert.True(GameObject.Find("PickupKnife01") && env.GetItem("Knife01") == null);
 	}
 
 	[Fact]
 	public void I6_OlunceKutuyaBirKezBirakir()
 	{
-		var mermi = new[] { ("Shotgun01", 6), ("ShotgunShell", 20), ("AssaultRifle01", 30), ("AssaultRifle01Clip", 60), ("Pistol01Clip", 24) };
+		var mermi = new[] { ("Shotgun01", 6), ("ShotgunShell", 20), ("AssaultRifle01", 30), ("AssaultRifle01Clip", 60), ("Pistol01Clip", 24), ("Knife01", 1) };
 		foreach (var (n, a) in mermi) env.Items[n] = a;
 		env.kask.SetActive(true);
 		env.HealthKitSayisi = 2;
@@ -235,7 +241,7 @@ public class EsyaTests : SahneTesti
 		var kutu = Object.FindObjectsOfType<Transform>().Single(t => t.name == "OluInvent(Clone)");
 		Assert.Equal(new Vector3(0, 1.5f, 1), kutu.position);
 		var esyalar = Object.FindObjectsOfType<isimyaz>();
-		Assert.Equal(8, esyalar.Length);
+		Assert.Equal(9, esyalar.Length);
 		Assert.All(esyalar, e => Assert.True(e.transform.position == kutu.position && e.transform.localScale == Vector3.one * .1f && e.GetComponent<Rigidbody>().isKinematic));
 		Assert.All(mermi, m => Assert.Equal(m.Item2, esyalar.Single(e => e.name == "Pickup" + m.Item1).GetComponent<vp_ItemPickup>().Amount));
 	}

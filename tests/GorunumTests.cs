@@ -24,7 +24,7 @@ public class GorunumTests : SahneTesti
 		return l;
 	}
 
-	static string Adlar(Renderer r) => string.Join(" ", r.materials.Select(m => m.name));
+	static string Adlar(Renderer r) => string.Join(" ", r.sharedMaterials.Select(m => m.name));
 
 	[Fact]
 	public void V1_KarakterShader0SilahKaskVeVucuduGLES2Yapar()
@@ -75,7 +75,7 @@ public class GorunumTests : SahneTesti
 	{
 		var b = Ekle<SkinnedMeshRenderer>("Kabarcik");
 		b.gameObject.AddComponent<AQUAS_BubbleMorph>().tTarget = 4;
-		foreach (var (s, w0, w1) in new[] { (1f, 25f, 25f), (4f, 58.3f, 91.7f), (4f, 25f, 25f) })
+		foreach (var (s, w0, w1) in new[] { (1f, 25f, 25f), (4f, 75f, 75f), (4f, 25f, 25f) })
 		{
 			Host.Run(s);
 			Assert.Equal(w0, b.GetBlendShapeWeight(0), 0.1f);
@@ -173,6 +173,7 @@ public class GorunumTests : SahneTesti
 	public void V3_KapamaTestOyuncununIlkBileseniniSiler()
 	{
 		var mac = MacKur();
+		mac.oyuncu.AddComponent<RectTransform>();
 		Ekle<ADAMKODLARIKAPAMATEST>("KapamaTest", mac.kanvas).KapamaTest();
 		Assert.False(mac.oyuncu.GetComponent<PhotonView>());
 		Assert.True(mac.oyuncu.GetComponent<vp_FPPlayerEventHandler>());

@@ -150,6 +150,28 @@ public class HudTests : SahneTesti
 		Assert.Equal(ceker, Gir.vertical > 0 && Gir.horizontal > 0);
 	}
 
+	// Players listed after the locked target add no second pull in the same frame.
+	[Fact]
+	public void H3_KilitliHedefeKareBasinaBirKezCeker()
+	{
+		Bak(typeof(Yonlendirme));
+		var hedef = SahneKur.Obje("Hedef");
+		SahneKur.Obje("Govde", hedef);
+		SahneKur.Obje("Silah", hedef);
+		hedef.transform.position = new Vector3(2, 0, 10);
+		var liste = m.kanvas.GetComponent<Oyuniciskor>().YapayVeOriginalPlayerlar;
+		liste.Add(hedef);
+		KK.atesEt();
+		Host.Step();
+		var bir = (Gir.vertical, Gir.horizontal);
+		(Gir.vertical, Gir.horizontal) = (0, 0);
+		liste.Add(SahneKur.Obje("Uzak1"));
+		liste.Add(SahneKur.Obje("Uzak2"));
+		Host.Step();
+		Assert.True(bir.vertical > 0);
+		Assert.Equal(bir, (Gir.vertical, Gir.horizontal));
+	}
+
 	[Fact]
 	public void H4_ZoomSirayla()
 	{
@@ -231,8 +253,9 @@ public class HudTests : SahneTesti
 	}
 
 	[Theory]
-	[InlineData(90, 350)]
-	[InlineData(270, -350)]
+	// 1920 wide: 16/3 a degree.
+	[InlineData(90, 380)]
+	[InlineData(270, -380)]
 	public void H8_PusulaYoneGoreKayar(float yon, float x)
 	{
 		var serit = SahneKur.Ekle<Image>("Serit", m.oyuncu);
@@ -261,7 +284,7 @@ public class HudTests : SahneTesti
 		oy.YaziYazdir("A", "B");
 		oy.YaziYazdir("C", "D");
 		Host.Run(1.9f);
-		Assert.Equal("A killed B\n", oy.oldurduYazi.text);
+		Assert.Equal("A killed B\nC killed D\n", oy.oldurduYazi.text);
 		Host.Run(0.2f);
 		Assert.Equal("", oy.oldurduYazi.text);
 		oy.YaziYazdir("C", "D");

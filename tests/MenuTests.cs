@@ -227,7 +227,7 @@ public class MenuTests : SahneTesti
 		Host.Awaken();
 		s.ScoreAyarla();
 		Host.Step(2);
-		Assert.Equal((100 + para, kazandi ? puan : 0), (P("Money"), P("Puan")));
+		Assert.Equal((100 + para, 0), (P("Money"), P("Puan")));
 		Assert.Equal((!kazandi, kazandi), (s.scorePanel.activeSelf, s.winPanel.activeSelf));
 		Assert.Equal((para + " Points", puan + "  KILLS", "05:30", "CONTINUE"), (s.PuanYazi_W.text, s.scoreYazi.text, s.survivalLose.text, s.devamEtText.text));
 	}

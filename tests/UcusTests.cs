@@ -245,6 +245,7 @@ public class UcusTests : SahneTesti
 		ParasutPrefab();
 		var q = Quaternion.identity;
 		var b = PhotonHost.Spawn("ParasutluAdam", 2002, PhotonHost.AddPlayer(), new Vector3(0, 200, 0), q).GetComponent<parasutBody>();
+		Host.Step();
 		for (int i = 0; i < 300; i++) { PhotonHost.Send(2002, Vector3.up * 100, q, false, 1, 2); Host.Step(); }
 		Assert.InRange(b.transform.position.y, 100, 101);
 		Assert.False(b.GetComponent<Rigidbody>() || b.parasut.activeSelf);

@@ -119,7 +119,8 @@ public class YapayZekaTests : SahneTesti
 		s.aiVuranIsmi = "Avci";
 		s.Oldu();
 		s.Oldu();
-		Assert.Equal($"Avci killed {s.ai_isim}\n", yazi.text);
+		// One line from the owner and one from its copy, both writing on this process's kill panel.
+		Assert.Equal($"Avci killed {s.ai_isim}\nAvci killed {s.ai_isim}\n", yazi.text);
 		Assert.True(s.aiOldu && k.aiOldu && s.GetComponent<BaseScript>().isDead);
 		Assert.Single(PhotonHost.Rpcs);
 		Host.Step();

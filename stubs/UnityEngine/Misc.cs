@@ -132,7 +132,20 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		Material[] mats = new Material[1];
-		public Material[] materials { get => (Material[])mats.Clone(); set => mats = (Material[])value.Clone(); }
+		readonly HashSet<Material> kopyalar = new HashSet<Material>();
+		// As Unity's: reading materials first gives this renderer its own copies ("NAME (Instance)"), which
+		// then stand in its slots; sharedMaterials reads the slots as they are.
+		public Material[] materials
+		{
+			get
+			{
+				for (int i = 0; i < mats.Length; i++)
+					if (mats[i] is not null && !kopyalar.Contains(mats[i])) kopyalar.Add(mats[i] = new Material(mats[i].name + " (Instance)"));
+				return (Material[])mats.Clone();
+			}
+			set => mats = (Material[])value.Clone();
+		}
+		public Material[] sharedMaterials { get => (Material[])mats.Clone(); set => mats = (Material[])value.Clone(); }
 		public Material material
 		{
 			get => mats.Length > 0 ? mats[0] : null;
