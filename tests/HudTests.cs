@@ -130,6 +130,18 @@ public class HudTests : SahneTesti
 		Assert.Equal(1 / (sniper ? 5f : 1f), Gir.vertical, 4);
 	}
 
+	// A listed player at (x, 0, z) with the two children the aim assist looks for; the fire button held.
+	GameObject Hedef(float x, float z)
+	{
+		var hedef = SahneKur.Obje("Hedef");
+		SahneKur.Obje("Govde", hedef);
+		SahneKur.Obje("Silah", hedef);
+		hedef.transform.position = new Vector3(x, 0, z);
+		m.kanvas.GetComponent<Oyuniciskor>().YapayVeOriginalPlayerlar.Add(hedef);
+		KK.atesEt();
+		return hedef;
+	}
+
 	[Theory]
 	[InlineData(2, 10, false, true)]
 	[InlineData(2, 20, false, false)]
@@ -140,12 +152,7 @@ public class HudTests : SahneTesti
 	{
 		var y = Bak(typeof(Yonlendirme));
 		y.sniperZoomda = sniper;
-		var hedef = SahneKur.Obje("Hedef");
-		SahneKur.Obje("Govde", hedef);
-		SahneKur.Obje("Silah", hedef);
-		hedef.transform.position = new Vector3(x, 0, z);
-		m.kanvas.GetComponent<Oyuniciskor>().YapayVeOriginalPlayerlar.Add(hedef);
-		KK.atesEt();
+		Hedef(x, z);
 		Host.Step(2);
 		Assert.Equal(ceker, Gir.vertical > 0 && Gir.horizontal > 0);
 	}
@@ -155,16 +162,11 @@ public class HudTests : SahneTesti
 	public void H3_KilitliHedefeKareBasinaBirKezCeker()
 	{
 		Bak(typeof(Yonlendirme));
-		var hedef = SahneKur.Obje("Hedef");
-		SahneKur.Obje("Govde", hedef);
-		SahneKur.Obje("Silah", hedef);
-		hedef.transform.position = new Vector3(2, 0, 10);
-		var liste = m.kanvas.GetComponent<Oyuniciskor>().YapayVeOriginalPlayerlar;
-		liste.Add(hedef);
-		KK.atesEt();
+		Hedef(2, 10);
 		Host.Step();
 		var bir = (Gir.vertical, Gir.horizontal);
 		(Gir.vertical, Gir.horizontal) = (0, 0);
+		var liste = m.kanvas.GetComponent<Oyuniciskor>().YapayVeOriginalPlayerlar;
 		liste.Add(SahneKur.Obje("Uzak1"));
 		liste.Add(SahneKur.Obje("Uzak2"));
 		Host.Step();

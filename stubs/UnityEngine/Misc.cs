@@ -143,7 +143,7 @@ namespace UnityEngine
 					if (mats[i] is not null && !kopyalar.Contains(mats[i])) kopyalar.Add(mats[i] = new Material(mats[i].name + " (Instance)"));
 				return (Material[])mats.Clone();
 			}
-			set => mats = (Material[])value.Clone();
+			set => sharedMaterials = value;
 		}
 		public Material[] sharedMaterials { get => (Material[])mats.Clone(); set => mats = (Material[])value.Clone(); }
 		public Material material
