@@ -332,10 +332,10 @@ public class AIPhotonEsleme : Photon.MonoBehaviour
     {
         // A factor of deltaTime closes about 1/60 of the remaining gap per frame at 60 fps, so
         // copies trail the sent pose rather than snapping to it.
-        rootObje.transform.position = Vector3.Lerp(rootObje.transform.position, recievedPosition, Time.deltaTime * 1);
-        animatorluobje.transform.position = Vector3.Lerp(animatorluobje.transform.position, animatorluobjevector, Time.deltaTime * 1);
-        rootObje.transform.rotation = Quaternion.Lerp(rootObje.transform.rotation, recievedRot, Time.deltaTime * 1);
-        animatorluobje.transform.rotation = Quaternion.Lerp(animatorluobje.transform.rotation, animatorluobjeRot, Time.deltaTime * 1);
+        rootObje.transform.position = Vector3.Lerp(rootObje.transform.position, recievedPosition, Time.deltaTime);
+        animatorluobje.transform.position = Vector3.Lerp(animatorluobje.transform.position, animatorluobjevector, Time.deltaTime);
+        rootObje.transform.rotation = Quaternion.Lerp(rootObje.transform.rotation, recievedRot, Time.deltaTime);
+        animatorluobje.transform.rotation = Quaternion.Lerp(animatorluobje.transform.rotation, animatorluobjeRot, Time.deltaTime);
 
     }
 
@@ -437,7 +437,7 @@ public class AIPhotonEsleme : Photon.MonoBehaviour
             EmptyInventory.transform.position = fwd;
             for (int x = 0; x < spawnlanacakObjeisimleri.Length; x++)
             {
-                var instantiatedobj = (Instantiate(Resources.Load(spawnlanacakObjeisimleri[x])) as GameObject);
+                var instantiatedobj = Instantiate(Resources.Load(spawnlanacakObjeisimleri[x])) as GameObject;
                 SilahiKutuyaSigdir(instantiatedobj, EmptyInventory);
             }
             for (int i = 0; i < spwanarmorisim.Length; i++)
@@ -446,7 +446,7 @@ public class AIPhotonEsleme : Photon.MonoBehaviour
                 // dropped.
                 if (zirhnumarasi == i && zirhnumarasi > 0)
                 {
-                    var instantiatedobj = (Instantiate(Resources.Load(spwanarmorisim[i])) as GameObject);
+                    var instantiatedobj = Instantiate(Resources.Load(spwanarmorisim[i])) as GameObject;
                     SilahiKutuyaSigdir(instantiatedobj, EmptyInventory);
                 }
 

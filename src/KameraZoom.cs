@@ -10,7 +10,7 @@ public class KameraZoom : MonoBehaviour
 	protected virtual void Awake()
 	{
 
-		m_Player = FindObjectOfType(typeof(vp_FPPlayerEventHandler)) as vp_FPPlayerEventHandler;
+		m_Player = FindObjectOfType<vp_FPPlayerEventHandler>();
 	}
 	// Update is called once per frame
 	void Update()

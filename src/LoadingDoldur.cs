@@ -18,7 +18,7 @@ public class LoadingDoldur : MonoBehaviour {
             // Adding 0.005 per frame fills the bar in 200 frames; Image clamps fillAmount at 1.
             loadingBar.fillAmount += 0.005f;
             // Truncates toward zero, so 0.375 shows "37 %".
-            percentage.text = ((int)(((loadingBar.fillAmount) / (1f)) * 100)).ToString() + " %";
+            percentage.text = ((int)(loadingBar.fillAmount * 100)).ToString() + " %";
             yield return Time.deltaTime;
         }
     }

@@ -70,7 +70,7 @@ public class Oyuniciskor : Photon.MonoBehaviour
         SceneManager.UnloadSceneAsync(1);
         PhotonNetwork.LeaveRoom();
         vp_MPNetworkPlayer.RefreshPlayers();
-        objeler = FindObjectsOfType<PhotonView>() as PhotonView[];
+        objeler = FindObjectsOfType<PhotonView>();
         for (int i = 0; i < objeler.Length; i++)
         {
             if (objeler[i].GetComponent<vp_MPRemotePlayer>() == null)

@@ -25,7 +25,7 @@ public class PosisyonAyarla : MonoBehaviour {
     private void BoyutAyarla(GameObject silahlarchildobj)
     {
         Vector3 vec3_texturebounds = silahlarchildobj.transform.GetChild(0).GetComponent<Image>().sprite.bounds.size;
-        (silahlarchildobj.transform.GetChild(0).GetComponent<Image>()).GetComponent<RectTransform>().sizeDelta = new Vector2(vec3_texturebounds.x * 50, vec3_texturebounds.y * 50);
+        silahlarchildobj.transform.GetChild(0).GetComponent<Image>().GetComponent<RectTransform>().sizeDelta = new Vector2(vec3_texturebounds.x * 50, vec3_texturebounds.y * 50);
     }
 
     void resmiAyarla(int k,GameObject hangi_item)
@@ -34,9 +34,9 @@ public class PosisyonAyarla : MonoBehaviour {
         {
             silahresimleri[k].SetActive(true);
             silahresimleri[k].GetComponent<SilahiAl>().ilgiliSilah = silahlar[k].gameObject;
-            (silahresimleri[k].transform.GetChild(0).GetComponent<Image>()).rectTransform.sizeDelta = new Vector2(hangi_item.GetComponent<RectTransform>().rect.width, hangi_item.GetComponent<RectTransform>().rect.height);
+            silahresimleri[k].transform.GetChild(0).GetComponent<Image>().rectTransform.sizeDelta = new Vector2(hangi_item.GetComponent<RectTransform>().rect.width, hangi_item.GetComponent<RectTransform>().rect.height);
             silahresimleri[k].transform.GetChild(0).GetComponent<Image>().sprite = hangi_item.GetComponent<Image>().sprite;
-            (silahresimleri[k].transform.GetChild(0).GetComponent<Image>()).rectTransform.anchoredPosition = hangi_item.GetComponent<RectTransform>().anchoredPosition;
+            silahresimleri[k].transform.GetChild(0).GetComponent<Image>().rectTransform.anchoredPosition = hangi_item.GetComponent<RectTransform>().anchoredPosition;
         }
     }
     public void SilahlariAc()

@@ -136,7 +136,7 @@ public class UcakBinis : Photon.MonoBehaviour {
 	public void DususeGec()
 	{
 		if(photonView.isMine){
-			parasutBody = PhotonNetwork.Instantiate("ParasutluAdam", ucak.transform.position,ucak.transform.rotation,0) as GameObject;
+			parasutBody = PhotonNetwork.Instantiate("ParasutluAdam", ucak.transform.position,ucak.transform.rotation,0);
 			parasutBody.GetComponent<parasutBody>().mySpawnerObject=gameObject;
 			parasutBody.GetComponent<parasutBody>().mySpawnerCamera=ucakKamera.transform;
 			parasutBody.GetComponent<parasutBody>().karakterKanvas=kanvas;

@@ -286,7 +286,7 @@ public class Zamanlayici : Photon.MonoBehaviour
         if (time > 0 && photonView.isMine)
         {
            
-                Canvas2PosSifirla.mySelf.GetComponent<Canvas2PosSifirla>().timer.GetComponent<Text>().text=ZamanaCevrimi(time) + "";
+                Canvas2PosSifirla.mySelf.GetComponent<Canvas2PosSifirla>().timer.GetComponent<Text>().text=ZamanaCevrimi(time);
         }
         
     }
@@ -366,7 +366,7 @@ public class Zamanlayici : Photon.MonoBehaviour
         if (time > 0 && photonView.isMine && Canvas2PosSifirla.mySelf.GetComponent<Canvas2PosSifirla>())
         {
 
-            Canvas2PosSifirla.mySelf.GetComponent<Canvas2PosSifirla>().timer.GetComponent<Text>().text = ZamanaCevrimi(time) + "";
+            Canvas2PosSifirla.mySelf.GetComponent<Canvas2PosSifirla>().timer.GetComponent<Text>().text = ZamanaCevrimi(time);
         }
     }
 

@@ -83,7 +83,7 @@ public class kaskAlma : MonoBehaviour
 
             else
             {
-                ZatenItemVarMesageGonder(myCol);;
+                ZatenItemVarMesageGonder(myCol);
             }
 
         }
@@ -181,7 +181,7 @@ public class kaskAlma : MonoBehaviour
 
             else
             {
-                ZatenItemVarMesageGonder(myCol);;
+                ZatenItemVarMesageGonder(myCol);
             }
 
         }

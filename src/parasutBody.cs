@@ -303,7 +303,7 @@ public class parasutBody : Photon.MonoBehaviour
     {
         if (photonView.isMine)
         {
-            parasut.transform.GetChild(0).GetComponent<SkinnedMeshRenderer>().material = parasutMateryalleri[suankiparasutmat]; ;
+            parasut.transform.GetChild(0).GetComponent<SkinnedMeshRenderer>().material = parasutMateryalleri[suankiparasutmat];
         }
         else
         {
