@@ -230,8 +230,7 @@ public class parasutBody : Photon.MonoBehaviour
     }
     Vector3 LerpVectorCek(Vector3 deger, Vector3 target, float time)
     {
-        deger = Vector3.Lerp(deger, target, Time.deltaTime * time);
-        return deger;
+        return Vector3.Lerp(deger, target, Time.deltaTime * time);
     }
 
     private void ParasutsuzHareket()
@@ -253,8 +252,7 @@ public class parasutBody : Photon.MonoBehaviour
     }
     float lerpleCek(float deger, float targetdeger, float timefactor)
     {
-        deger = Mathf.Lerp(deger, targetdeger, Time.deltaTime * timefactor);
-        return deger;
+        return Mathf.Lerp(deger, targetdeger, Time.deltaTime * timefactor);
     }
     private void ParasutluHareket()
     {
@@ -327,8 +325,7 @@ public class parasutBody : Photon.MonoBehaviour
         if (!yerde)
         {
             RaycastHit hit;
-            Vector3 hips = this.transform.position;
-            if (Physics.Raycast(new Vector3(hips.x, this.transform.position.y - 2, this.transform.position.z), -Vector3.up, out hit))
+            if (Physics.Raycast(new Vector3(this.transform.position.x, this.transform.position.y - 2, this.transform.position.z), -Vector3.up, out hit))
             {
                 if (tekOlcum)
                 {
