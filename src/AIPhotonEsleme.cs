@@ -430,11 +430,11 @@ public class AIPhotonEsleme : Photon.MonoBehaviour
 
             // The box appears 1 unit up and 1 unit ahead: at (0,0,0) facing +z it lands at
             // (0,1,1).
-            Vector3 fwd;
-            fwd = new Vector3(transform.position.x, transform.position.y + 1, transform.position.z) + transform.forward;
+            Vector3 cikartNokta;
+            cikartNokta = new Vector3(transform.position.x, transform.position.y + 1, transform.position.z) + transform.forward;
             // Each name must load from a Resources folder, or Instantiate receives null.
             GameObject EmptyInventory = Instantiate(Resources.Load("OluInvent")) as GameObject;
-            EmptyInventory.transform.position = fwd;
+            EmptyInventory.transform.position = cikartNokta;
             for (int x = 0; x < spawnlanacakObjeisimleri.Length; x++)
             {
                 var instantiatedobj = Instantiate(Resources.Load(spawnlanacakObjeisimleri[x])) as GameObject;

@@ -38,9 +38,9 @@ public class HedefKoy : MonoBehaviour
 
 	public void BasmaEvent(BaseEventData eventData)
 	{
-		Vector2 deneme = ((PointerEventData)eventData).position;
+		Vector2 basilanNokta = ((PointerEventData)eventData).position;
 		Vector2 merkezlemeKaydirma = yonlendirme.GetComponent<Image>().GetComponent<RectTransform>().position - map.GetComponent<RectTransform>().position;
-		Vector3 yeni = new Vector3(deneme.x - merkezlemeKaydirma.x, deneme.y - merkezlemeKaydirma.y, 10.0f);
+		Vector3 yeni = new Vector3(basilanNokta.x - merkezlemeKaydirma.x, basilanNokta.y - merkezlemeKaydirma.y, 10.0f);
 		nokta.transform.position = kamera.GetComponent<Camera>().ScreenToWorldPoint(yeni);
 	}
 }

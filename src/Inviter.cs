@@ -117,11 +117,11 @@ public class Inviter : MonoBehaviour {
 		setName = true;
 	}
 
-	public void Invite( string _button )
+	public void Invite( string _name )
 	{
 		var username = new Dictionary<string,string>();
-		username["to"] = _button;
-		Debug.Log("invite: "+_button);
+		username["to"] = _name;
+		Debug.Log("invite: "+_name);
 		socketIO.Emit("INVITE",new JSONObject(username));
 	}
 
@@ -220,24 +220,24 @@ public class Inviter : MonoBehaviour {
 		// The empty piece after the final newline has no second field. It throws into the catch
 		// only after every stored line has been drawn.
 		string[] _TextLines = _messages.Split('\n');
-		foreach(string _lines in _TextLines)
+		foreach(string _textLine in _TextLines)
 		{
-				string[] _line = _lines.Split(':');
-				Debug.Log("nick: "+_line[0]);
-				if( _line == null )
+				string[] _fields = _textLine.Split(':');
+				Debug.Log("nick: "+_fields[0]);
+				if( _fields == null )
 					return;
 				// Global view lists lines addressed "Global". Private view lists lines where the
 				// target is the sender or the recipient.
-				if(_to.text == "Global" && _line[1] == "Global")
+				if(_to.text == "Global" && _fields[1] == "Global")
 				{
-					_messageText.text += "<color=#f0dc8cff>" + _line[0] + " :</color> " + _line[2] + "\n";
+					_messageText.text += "<color=#f0dc8cff>" + _fields[0] + " :</color> " + _fields[2] + "\n";
 				}
-				else if( _to.text != "Global" && _line[1] != "Global")
+				else if( _to.text != "Global" && _fields[1] != "Global")
 				{
 					Debug.Log(string.Empty);
-					if(_to.text == _line[1] || _to.text == _line[0] )
+					if(_to.text == _fields[1] || _to.text == _fields[0] )
 					{
-						_messageText.text += "<color=#f0dc8cff>" + _line[0] + " :</color> " + _line[2] + "\n";
+						_messageText.text += "<color=#f0dc8cff>" + _fields[0] + " :</color> " + _fields[2] + "\n";
 					}
 				}
 		}
@@ -252,7 +252,7 @@ public class Inviter : MonoBehaviour {
 	/// </summary>
 	string JsonToString(string target,string s)
 	{
-		string[] human = Regex.Split(target, s);
-		return human[1];
+		string[] parts = Regex.Split(target, s);
+		return parts[1];
 	}
 }

@@ -291,8 +291,8 @@ public class ItemleriBul : MonoBehaviour
 			if (menuItemler[i].gameObject.activeSelf)
 			{
 				sayac++;
-				Transform gecici = menuItemler[i].GetComponent<Transform>();
-				gecici.localPosition = new Vector3(gecici.localPosition.x, (menuItemler[0].GetComponent<RectTransform>().localPosition.y + gecici.GetComponent<RectTransform>().rect.height) - ((gecici.GetComponent<RectTransform>().rect.height) * sayac), gecici.localPosition.z);
+				Transform menuItem = menuItemler[i].GetComponent<Transform>();
+				menuItem.localPosition = new Vector3(menuItem.localPosition.x, (menuItemler[0].GetComponent<RectTransform>().localPosition.y + menuItem.GetComponent<RectTransform>().rect.height) - ((menuItem.GetComponent<RectTransform>().rect.height) * sayac), menuItem.localPosition.z);
 			}
 		}
 	}

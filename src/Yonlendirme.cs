@@ -185,22 +185,22 @@ public class Yonlendirme : MonoBehaviour {
 	}
 
 
-	void HedefYardimFunc(Transform denTar){
+	void HedefYardimFunc(Transform hedef){
 
-		if(denTar==null ||  denTar==CanvasPosSifirla.rootObjePlayer.transform) {
+		if(hedef==null ||  hedef==CanvasPosSifirla.rootObjePlayer.transform) {
 			return;
 		}
 
 
 		Transform ancor = transform.root.GetComponent<CanvasPosSifirla>().rootObj.transform;
-        Vector3 dirToTarget = (denTar.transform.position- ancor.transform.position).normalized;
-        float angle= Vector3.Dot (ancor.transform.forward.normalized, dirToTarget);
+        Vector3 dirToTarget = (hedef.transform.position- ancor.transform.position).normalized;
+        float dot= Vector3.Dot (ancor.transform.forward.normalized, dirToTarget);
 
-		if (angle<0) {
+		if (dot<0) {
              return;
 		}
 
-        Vector2 vpos = oyunKamera.WorldToScreenPoint(new Vector3(denTar.position.x,denTar.position.y+1.3f,denTar.position.z));
+        Vector2 vpos = oyunKamera.WorldToScreenPoint(new Vector3(hedef.position.x,hedef.position.y+1.3f,hedef.position.z));
             vpos=new Vector2(vpos.x-yardimci2.width,vpos.y);
 
 

@@ -100,7 +100,7 @@ public class Zamanlayici : Photon.MonoBehaviour
         else if (yapayzekayok == false)
         {
             ZamanlayiciCalismasiYapayZekalı();
-            YapayZeekaHolderSpawnla();
+            YapayZekaHolderSpawnla();
         }
 
 	}
@@ -168,7 +168,7 @@ public class Zamanlayici : Photon.MonoBehaviour
     /// Runs at most once, on the master client's own view, after the random delay and while more
     /// than 2 seconds remain. If startTime is less than the delay plus 2, this window never opens.
     /// </summary>
-    void YapayZeekaHolderSpawnla()
+    void YapayZekaHolderSpawnla()
     {
         if (photonView.isMine && PhotonNetwork.isMasterClient && time <= startTime - ilkyapayzekaspawnzamani && time>2 && tekcalis_1==true && GetComponent<vp_MPLocalPlayer>())
         {
