@@ -101,7 +101,7 @@ public class EsyaTests : SahneTesti
 	}
 
 	[Fact]
-	public void I1_IkonCikarBaskasiDokunmazAyrilincaGider()
+	public void IkonCikarBaskasiDokunmazAyrilincaGider()
 	{
 		Esya("kask", 5);
 		Esya("PickupPistol01", 5, .6f);
@@ -124,7 +124,7 @@ public class EsyaTests : SahneTesti
 	}
 
 	[Fact]
-	public void I2_GiyilebilirAlinir()
+	public void GiyilebilirAlinir()
 	{
 		var m = Yuru("maske", 5);
 		Al(m);
@@ -137,7 +137,7 @@ public class EsyaTests : SahneTesti
 	[InlineData("kask", "kask")]
 	[InlineData("kask", "kasklv2")]
 	[InlineData("kasklv2", "kask")]
-	public void I2_GiyilenParcaZatenVarDer(string giyilen, string alinan)
+	public void GiyilenParcaZatenVarDer(string giyilen, string alinan)
 	{
 		G(giyilen).SetActive(true);
 		var o = Esya(alinan);
@@ -154,7 +154,7 @@ public class EsyaTests : SahneTesti
 	[InlineData("atlet", "celikyelek", 20)]
 	[InlineData("celikyelek", "atlet", 19)]
 	[InlineData("celikyelek", "atlet", 20)]
-	public void I2_I5_AtletVeCelikYelek(string ilk, string ikinci, int ilkBirakilan)
+	public void AtletVeCelikYelek(string ilk, string ikinci, int ilkBirakilan)
 	{
 		Al(Yuru(ilk, 5));
 		Assert.True(G(ilk).activeSelf && !env.vucut.activeSelf);
@@ -168,7 +168,7 @@ public class EsyaTests : SahneTesti
 	}
 
 	[Fact]
-	public void I3_SilahAlinir()
+	public void SilahAlinir()
 	{
 		var o = Yuru("PickupShotgun01", 5);
 		Al(o);
@@ -177,7 +177,7 @@ public class EsyaTests : SahneTesti
 	}
 
 	[Fact]
-	public void I3_I5_SaglikKitiAlaniVeButonu()
+	public void SaglikKitiAlaniVeButonu()
 	{
 		Al(Yuru("HealthKit", 5));
 		Al(Yuru("HealthKit", 8));
@@ -189,7 +189,7 @@ public class EsyaTests : SahneTesti
 	}
 
 	[Fact]
-	public void I4_PanelTutulanlariListeler()
+	public void PanelTutulanlariListeler()
 	{
 		env.Items["Pistol01"] = 12;
 		env.Items["AssaultRifle01Clip"] = 30;
@@ -202,7 +202,7 @@ public class EsyaTests : SahneTesti
 	}
 
 	[Fact]
-	public void I5_BirakilanOnundeAgPickupuOlur()
+	public void BirakilanOnundeAgPickupuOlur()
 	{
 		env.Items["Shotgun01"] = 7;
 		env.Items["Pistol01"] = 3;
@@ -228,7 +228,7 @@ public class EsyaTests : SahneTesti
 	}
 
 	[Fact]
-	public void I6_OlunceKutuyaBirKezBirakir()
+	public void OlunceKutuyaBirKezBirakir()
 	{
 		var mermi = new[] { ("Shotgun01", 6), ("ShotgunShell", 20), ("AssaultRifle01", 30), ("AssaultRifle01Clip", 60), ("Pistol01Clip", 24), ("Knife01", 1) };
 		foreach (var (n, a) in mermi) env.Items[n] = a;
@@ -247,7 +247,7 @@ public class EsyaTests : SahneTesti
 	}
 
 	[Fact]
-	public void I7_AgPickupuAdiYeriMermisi()
+	public void AgPickupuAdiYeriMermisi()
 	{
 		var o = Ag(20);
 		Assert.Equal(("PickupPistol01", new Vector3(0, 1, 120), false, 3f), (o.name, o.transform.position, o.GetComponent<vp_Respawner>().enabled, o.GetComponent<SphereCollider>().radius));
@@ -268,7 +268,7 @@ public class EsyaTests : SahneTesti
 	[Theory]
 	[InlineData(true, false)]
 	[InlineData(false, true)]
-	public void I7_HasarAlmayanaDegenDonar(bool oyuncuya, bool donar)
+	public void HasarAlmayanaDegenDonar(bool oyuncuya, bool donar)
 	{
 		if (!oyuncuya)
 		{
@@ -284,7 +284,7 @@ public class EsyaTests : SahneTesti
 	}
 
 	[Fact]
-	public void I8_BombaBankasiEnvanterGelinceBirKez()
+	public void BombaBankasiEnvanterGelinceBirKez()
 	{
 		var kok = SahneKur.Obje("Kok");
 		SahneKur.Ekle<grenadeThrowerPrefab>("Atici", kok).grenadeTrow = new vp_UnitBankType { name = "Grenade01" };

@@ -27,7 +27,7 @@ public class GorunumTests : SahneTesti
 	static string Adlar(Renderer r) => string.Join(" ", r.sharedMaterials.Select(m => m.name));
 
 	[Fact]
-	public void V1_KarakterShader0SilahKaskVeVucuduGLES2Yapar()
+	public void KarakterShader0SilahKaskVeVucuduGLES2Yapar()
 	{
 		var r = Karakter(0, "M:G3_Kaskmat", "M:G3_Assoultmat G3_Grenademat", "S:G3_dovme3 G3_Soldier2Text");
 		Assert.Equal(new[] { "G2_Kaskmat", "G2_Assoultmat G2_Grenademat", "G2_dovme3 G2_Soldier2Text" }, r.Select(Adlar));
@@ -45,13 +45,13 @@ public class GorunumTests : SahneTesti
 	[InlineData(1, "S:G2_Soldier3Text G2_dovme5", "G3_Soldier3Text G3_dovme5")]
 	[InlineData(0, "M:Cam G3_Kaskmat", "G2_Kaskmat")]
 	[InlineData(1, "S:G2_Snipermat G2_dovme2", "G3_dovme2")]
-	public void V1_MalzemeDegisimi(int ayar, string girdi, string beklenen)
+	public void MalzemeDegisimi(int ayar, string girdi, string beklenen)
 	{
 		Assert.All(Karakter(ayar, girdi, girdi), r => Assert.Equal(beklenen, Adlar(r)));
 	}
 
 	[Fact]
-	public void V1_BaskaDegerHicbirSeyiDegistirmez()
+	public void BaskaDegerHicbirSeyiDegistirmez()
 	{
 		var r = Karakter(2, "M:G3_pistolmat G2_Kaskmat", "S:G2_dovme1");
 		Assert.Equal(new[] { "G3_pistolmat G2_Kaskmat", "G2_dovme1" }, r.Select(Adlar));
@@ -61,7 +61,7 @@ public class GorunumTests : SahneTesti
 	[Theory]
 	[InlineData(DepthTextureMode.None, DepthTextureMode.Depth)]
 	[InlineData((DepthTextureMode)2, (DepthTextureMode)2)]
-	public void V2_KameraDerinlikKipi(DepthTextureMode once, DepthTextureMode sonra)
+	public void KameraDerinlikKipi(DepthTextureMode once, DepthTextureMode sonra)
 	{
 		var c = Ekle<Camera>("Kamera");
 		c.depthTextureMode = once;
@@ -71,7 +71,7 @@ public class GorunumTests : SahneTesti
 	}
 
 	[Fact]
-	public void V2_BubbleMorphIkiSekliDondurur()
+	public void BubbleMorphIkiSekliDondurur()
 	{
 		var b = Ekle<SkinnedMeshRenderer>("Kabarcik");
 		b.gameObject.AddComponent<AQUAS_BubbleMorph>().tTarget = 4;
@@ -95,15 +95,15 @@ public class GorunumTests : SahneTesti
 	}
 
 	[Fact]
-	public void V3_FlareGorununceKamerayaBakar() => Assert.True(Vector3.Distance(Vector3.right, Isik("OnBecameVisible").forward) < 1e-3f);
+	public void FlareGorununceKamerayaBakar() => Assert.True(Vector3.Distance(Vector3.right, Isik("OnBecameVisible").forward) < 1e-3f);
 
 	[Theory]
 	[InlineData("")]
 	[InlineData("OnBecameVisible OnBecameInvisible")]
-	public void V3_FlareGorunmezkenDonmez(string haberler) => Assert.Equal(Vector3.forward, Isik(haberler).forward);
+	public void FlareGorunmezkenDonmez(string haberler) => Assert.Equal(Vector3.forward, Isik(haberler).forward);
 
 	[Fact]
-	public void V3_KovanIkiSaniyeSonraYokOlur()
+	public void KovanIkiSaniyeSonraYokOlur()
 	{
 		var k = Ekle<KovanYokEt>("Kovan").gameObject;
 		Host.Run(1.9f);
@@ -126,13 +126,13 @@ public class GorunumTests : SahneTesti
 	}
 
 	[Fact]
-	public void V3_OyuncununUstundeDoganIkiYanaKayar() => Assert.Equal(new Vector3(2, 3, 0), Dogan(0, "Player").position);
+	public void OyuncununUstundeDoganIkiYanaKayar() => Assert.Equal(new Vector3(2, 3, 0), Dogan(0, "Player").position);
 
 	[Theory]
 	[InlineData(1f, "Player", 2f)]
 	[InlineData(5.1f, "Player", 0f)]
 	[InlineData(1f, "Untagged", 0f)]
-	public void V3_SpawnKaydirKurallari(float sonra, string tag, float x) => Assert.Equal(new Vector3(x, 3, 0), Dogan(sonra, tag).position);
+	public void SpawnKaydirKurallari(float sonra, string tag, float x) => Assert.Equal(new Vector3(x, 3, 0), Dogan(sonra, tag).position);
 
 	// The match's player with OtomatikAtes and a target 5 ahead of its game camera.
 	static (SahneKur.Mac, vp_FPInput, GameObject) Ates()
@@ -148,7 +148,7 @@ public class GorunumTests : SahneTesti
 	}
 
 	[Fact]
-	public void V3_OtomatikAtesHedefeAtesEder()
+	public void OtomatikAtesHedefeAtesEder()
 	{
 		var (_, g, _) = Ates();
 		Assert.True(g.FPPlayer.Attack.Active);
@@ -160,7 +160,7 @@ public class GorunumTests : SahneTesti
 	[InlineData(false, false)]
 	[InlineData(true, true)]
 	[InlineData(false, true)]
-	public void V3_OtomatikAtesBasiliDegilkenBirakir(bool sil, bool basili)
+	public void OtomatikAtesBasiliDegilkenBirakir(bool sil, bool basili)
 	{
 		var (mac, g, h) = Ates();
 		if (basili) mac.kanvas.GetComponent<KarakterKontrol>().atesEt();
@@ -170,7 +170,7 @@ public class GorunumTests : SahneTesti
 	}
 
 	[Fact]
-	public void V3_KapamaTestOyuncununIlkBileseniniSiler()
+	public void KapamaTestOyuncununIlkBileseniniSiler()
 	{
 		var mac = MacKur();
 		mac.oyuncu.AddComponent<RectTransform>();

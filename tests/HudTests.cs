@@ -16,7 +16,7 @@ public class HudTests : SahneTesti
 	T Ekle<T>(GameObject ust = null) where T : Component => SahneKur.Ekle<T>(typeof(T).Name, ust ?? m.kanvas);
 
 	[Fact]
-	public void H1_ZiplaAtesEgil()
+	public void ZiplaAtesEgil()
 	{
 		Host.Step();
 		var p = Gir.FPPlayer;
@@ -45,7 +45,7 @@ public class HudTests : SahneTesti
 	[InlineData(true, 0.5f, 0.7f, 0.7f)]
 	[InlineData(true, 0.5f, -0.8f, -0.8f)]
 	[InlineData(false, 0.5f, 0.7f, 0f)]
-	public void H1_Joystick(bool etkin, float x, float y, float beklenenY)
+	public void Joystick(bool etkin, float x, float y, float beklenenY)
 	{
 		Host.Step();
 		KK.joystickEtkin = etkin;
@@ -55,7 +55,7 @@ public class HudTests : SahneTesti
 	}
 
 	[Fact]
-	public void H1_Bilgisayar()
+	public void Bilgisayar()
 	{
 		Gir.bilgisayar_icin_ac = true;
 		Input.mouseButtons[0] = true;
@@ -73,7 +73,7 @@ public class HudTests : SahneTesti
 	[InlineData("KosmaKilitlendi", 0)]
 	[InlineData("ZatenITemVar", 1)]
 	[InlineData("cantaDolu", 2)]
-	public void H2_YaziKayar(string mesaj, int i)
+	public void YaziKayar(string mesaj, int i)
 	{
 		Host.Step();
 		var o = new[] { KK.kilitlemeObje, KK.zatenitemvarobje, KK.cantaDoluObj }[i];
@@ -100,7 +100,7 @@ public class HudTests : SahneTesti
 	[Theory]
 	[InlineData(typeof(Yonlendirme))]
 	[InlineData(typeof(Yonlendirme_Button))]
-	public void H3_SurukleyerekBakar(Type t)
+	public void SurukleyerekBakar(Type t)
 	{
 		EventTrigger e = Bak(t).UI_Element.GetComponent<EventTrigger>();
 		e.OnPointerDown(P(100, 100));
@@ -115,7 +115,7 @@ public class HudTests : SahneTesti
 	[InlineData(false, 60, 10)]
 	[InlineData(true, 60, 2)]
 	[InlineData(false, 0.02f, 0)]
-	public void H3_BakisOlcegi(bool sniper, float dx, float beklenen)
+	public void BakisOlcegi(bool sniper, float dx, float beklenen)
 	{
 		var y = Bak(typeof(Yonlendirme));
 		y.sniperZoomda = sniper;
@@ -148,7 +148,7 @@ public class HudTests : SahneTesti
 	[InlineData(2, -10, false, false)]
 	[InlineData(8, 10, false, false)]
 	[InlineData(2, 10, true, false)]
-	public void H3_HedefeCeker(float x, float z, bool sniper, bool ceker)
+	public void HedefeCeker(float x, float z, bool sniper, bool ceker)
 	{
 		var y = Bak(typeof(Yonlendirme));
 		y.sniperZoomda = sniper;
@@ -159,7 +159,7 @@ public class HudTests : SahneTesti
 
 	// Players listed after the locked target add no second pull in the same frame.
 	[Fact]
-	public void H3_KilitliHedefeKareBasinaBirKezCeker()
+	public void KilitliHedefeKareBasinaBirKezCeker()
 	{
 		Bak(typeof(Yonlendirme));
 		Hedef(2, 10);
@@ -175,7 +175,7 @@ public class HudTests : SahneTesti
 	}
 
 	[Fact]
-	public void H4_ZoomSirayla()
+	public void ZoomSirayla()
 	{
 		var z = Ekle<KameraZoom>();
 		Host.Step();
@@ -189,7 +189,7 @@ public class HudTests : SahneTesti
 	[Theory]
 	[InlineData(2, 2)]
 	[InlineData(0, 1)]
-	public void H5_SilahSecer(int slot, int secili)
+	public void SilahSecer(int slot, int secili)
 	{
 		var diz = m.kanvas.AddComponent<SilahlariDiz>();
 		diz.isaretci = SahneKur.Obje("Isaretci", m.kanvas);
@@ -208,7 +208,7 @@ public class HudTests : SahneTesti
 	}
 
 	[Fact]
-	public void H6_HaritaVeHedef()
+	public void HaritaVeHedef()
 	{
 		var h = Ekle<MapHareketleri>();
 		h.BigMap = SahneKur.Obje("BigMap", m.kanvas);
@@ -230,7 +230,7 @@ public class HudTests : SahneTesti
 	}
 
 	[Fact]
-	public void H7_Menuler()
+	public void Menuler()
 	{
 		var om = Ekle<OpenMenu>();
 		var menu = om.menuArkaPlan = SahneKur.Obje("MenuArkaPlan", m.kanvas);
@@ -258,7 +258,7 @@ public class HudTests : SahneTesti
 	// 1920 wide: 16/3 a degree.
 	[InlineData(90, 380)]
 	[InlineData(270, -380)]
-	public void H8_PusulaYoneGoreKayar(float yon, float x)
+	public void PusulaYoneGoreKayar(float yon, float x)
 	{
 		var serit = SahneKur.Ekle<Image>("Serit", m.oyuncu);
 		serit.rectTransform.sizeDelta = new Vector2(200, 20);
@@ -269,7 +269,7 @@ public class HudTests : SahneTesti
 	}
 
 	[Fact]
-	public void H9_Paneller()
+	public void Paneller()
 	{
 		var pan = SahneKur.Obje("YouKilled", m.kanvas);
 		pan.SetActive(false);
@@ -296,7 +296,7 @@ public class HudTests : SahneTesti
 	[Theory]
 	[InlineData(1, true)]
 	[InlineData(70, false)]
-	public void H10_SonKalanKazanir(float sure, bool biter)
+	public void SonKalanKazanir(float sure, bool biter)
 	{
 		Kazandi.kazandi = false;
 		m.zamanlayici.time = sure;
@@ -318,7 +318,7 @@ public class HudTests : SahneTesti
 
 	// Computer players count as left until each one's death; a repeated death lowers nothing.
 	[Fact]
-	public void H10_YapayZekalarOlunceBiter()
+	public void YapayZekalarOlunceBiter()
 	{
 		Kazandi.kazandi = false;
 		m.zamanlayici.time = 1;

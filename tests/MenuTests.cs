@@ -24,7 +24,7 @@ public class MenuTests : SahneTesti
 	}
 
 	[Fact]
-	public void M1_AcilisBirSaniyeSonraSahne1Yukler()
+	public void AcilisBirSaniyeSonraSahne1Yukler()
 	{
 		SahneKur.Acilis();
 		Host.Run(0.9f);
@@ -34,7 +34,7 @@ public class MenuTests : SahneTesti
 	}
 
 	[Fact]
-	public void M2_YuklemeCubuguKareKareDolar()
+	public void YuklemeCubuguKareKareDolar()
 	{
 		var l = SahneKur.Ekle<LoadingDoldur>("Loading");
 		l.loadingBar = SahneKur.Ekle<Image>("Bar", l.gameObject);
@@ -47,7 +47,7 @@ public class MenuTests : SahneTesti
 	}
 
 	[Fact]
-	public void M3_IlkAcilisParaAyarVeParasut()
+	public void IlkAcilisParaAyarVeParasut()
 	{
 		var m = Menu(g: GraphicsDeviceType.OpenGLES3);
 		Assert.Equal((10000, 1, 1, 1), (P("Money"), P("Gold"), P("ilk"), P("KarakterShader")));
@@ -64,7 +64,7 @@ public class MenuTests : SahneTesti
 	[InlineData(2, 1600, 0, 1400, 3, 0)]
 	[InlineData(2, 4000, 0, 1300, 0, 1)]
 	[InlineData(1, 8000, 512, 3000, 0, 0)]
-	public void M3_IlkAcilisCihazaGoreAyar(int cpu, int mem, int gmem, int mhz, int kalite, int coz)
+	public void IlkAcilisCihazaGoreAyar(int cpu, int mem, int gmem, int mhz, int kalite, int coz)
 	{
 		var m = Menu(cpu, mem, gmem, mhz);
 		int k3 = kalite == 3 ? 1 : 0, mesafe = kalite == 3 ? 2 : kalite;
@@ -75,7 +75,7 @@ public class MenuTests : SahneTesti
 	}
 
 	[Fact]
-	public void M3_IkinciAcilisKayitliAyarlaraDokunmaz()
+	public void IkinciAcilisKayitliAyarlaraDokunmaz()
 	{
 		foreach (var (k, v) in new[] { ("ilk", 1), ("Money", 5), ("Kalite", 2), ("Resolution", 2), ("Sync", 1), ("Ping", 1), ("Anti_aliasing", 3), ("Water_quality", 1), ("Shader_detail", 1), ("KarakterShader", 1) })
 			PlayerPrefs.SetInt(k, v);
@@ -89,7 +89,7 @@ public class MenuTests : SahneTesti
 	[InlineData(0, 1920, 1080)]
 	[InlineData(1, 960, 540)]
 	[InlineData(2, 480, 270)]
-	public void M4_AyarlarKaydedilir(int v, int w, int h)
+	public void AyarlarKaydedilir(int v, int w, int h)
 	{
 		var m = Menu();
 		foreach (var d in new[] { m.kalite, m.resolution, m.camera_distance, m.anti_aliasing, m.shader, m.water }) d.GetComponent<Dropdown>().value = v;
@@ -105,7 +105,7 @@ public class MenuTests : SahneTesti
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
-	public void M5_GirisIsimKullanimdaDegilse(bool kullanimda)
+	public void GirisIsimKullanimdaDegilse(bool kullanimda)
 	{
 		var diger = SahneKur.Ekle<SocketIOComponent>("Diger");
 		Host.Awaken();
@@ -124,7 +124,7 @@ public class MenuTests : SahneTesti
 	[InlineData(23)]
 	[InlineData(24)]
 	[InlineData(36)]
-	public void M6_UrunSecFiyatVeOnizleme(int n)
+	public void UrunSecFiyatVeOnizleme(int n)
 	{
 		var m = Menu();
 		m.urun_sec(5);
@@ -142,7 +142,7 @@ public class MenuTests : SahneTesti
 	[Theory]
 	[InlineData(3, "ParasutMat")]
 	[InlineData(30, "VucutMateryal")]
-	public void M6_SahipOlunanUrunVarsayilanYapilir(int n, string mat)
+	public void SahipOlunanUrunVarsayilanYapilir(int n, string mat)
 	{
 		var m = Menu();
 		PlayerPrefs.SetInt("Urun" + n, 1);
@@ -155,7 +155,7 @@ public class MenuTests : SahneTesti
 	}
 
 	[Fact]
-	public void M7_SatinAlinanUrunVarsayilanOlur()
+	public void SatinAlinanUrunVarsayilanOlur()
 	{
 		var m = Menu();
 		m.urun_sec(3); m.Satin_al();
@@ -172,7 +172,7 @@ public class MenuTests : SahneTesti
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
-	public void M7_YetersizParaIleSatinAlmaBasarisiz(bool gold)
+	public void YetersizParaIleSatinAlmaBasarisiz(bool gold)
 	{
 		var m = Menu();
 		PlayerPrefs.SetInt("Money", 1399);
@@ -186,7 +186,7 @@ public class MenuTests : SahneTesti
 	}
 
 	[Fact]
-	public void M8_ParaEtiketiHerKare()
+	public void ParaEtiketiHerKare()
 	{
 		var t = SahneKur.Ekle<Text>("Para");
 		t.gameObject.AddComponent<Money_2>();
@@ -199,7 +199,7 @@ public class MenuTests : SahneTesti
 	}
 
 	[Fact]
-	public void M9_MenuPanelleriVeCikis()
+	public void MenuPanelleriVeCikis()
 	{
 		var m = Menu();
 		m.chat_ac(); m.chat_kapat(); m.admin_mesaj_panel_kapat(); m.Exit();
@@ -216,7 +216,7 @@ public class MenuTests : SahneTesti
 	[InlineData(0, false, 0)]
 	[InlineData(16, true, 2292)]
 	[InlineData(0, true, 500)]
-	public void M10_MacSonuPuanParaOlur(int puan, bool kazandi, int para)
+	public void MacSonuPuanParaOlur(int puan, bool kazandi, int para)
 	{
 		Kazandi.kazandi = kazandi; Kazandi.survivalTime = "05:30";
 		PlayerPrefs.SetInt("Puan", puan); PlayerPrefs.SetInt("Money", 100);

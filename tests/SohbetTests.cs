@@ -63,7 +63,7 @@ public class SohbetTests : SahneTesti
 		i.GetComponent<ark_liste_id>().arkadas_listesi.transform.GetChild(satir).GetChild(0).GetChild(2).GetChild(isaret).gameObject.activeSelf;
 
 	[Fact]
-	public void S1_SetMyName_KayitliAdGider_CevapSetNameYapar()
+	public void SetMyName_KayitliAdGider_CevapSetNameYapar()
 	{
 		var a = Oyuncu("Ali");
 		Host.Step();
@@ -75,7 +75,7 @@ public class SohbetTests : SahneTesti
 	}
 
 	[Fact]
-	public void S2_Online_BagliArkadasCevrimici_OlmayanCevrimdisi()
+	public void Online_BagliArkadasCevrimici_OlmayanCevrimdisi()
 	{
 		var a = Oyuncu("Ali", "Veli", "Can");
 		Bagla(a, Oyuncu("Veli"));
@@ -89,7 +89,7 @@ public class SohbetTests : SahneTesti
 	}
 
 	[Fact]
-	public void S3_S4_Davet_DavetEdilenGorur_KabulDavetciyeDoner()
+	public void Davet_DavetEdilenGorur_KabulDavetciyeDoner()
 	{
 		var (a, b) = (Oyuncu("Ali"), Oyuncu("Veli"));
 		Bagla(a, b);
@@ -108,7 +108,7 @@ public class SohbetTests : SahneTesti
 	}
 
 	[Fact]
-	public void S5_Sohbet_HedefGosterilir_GlobalMesajHerkeseGider()
+	public void Sohbet_HedefGosterilir_GlobalMesajHerkeseGider()
 	{
 		var (a, b) = (Oyuncu("Ali"), Oyuncu("Veli"));
 		Bagla(a, b);
@@ -126,7 +126,7 @@ public class SohbetTests : SahneTesti
 	[Theory]
 	[InlineData(" ,.!?", null)]
 	[InlineData("a b-1.", "ab1")]
-	public void S5_Sohbet_HarfRakamKalmazsaGitmez_NoktalamaAtilir(string yazi, string giden)
+	public void Sohbet_HarfRakamKalmazsaGitmez_NoktalamaAtilir(string yazi, string giden)
 	{
 		var (a, b) = (Oyuncu("Ali"), Oyuncu("Veli"));
 		Bagla(a, b);
@@ -142,7 +142,7 @@ public class SohbetTests : SahneTesti
 	[InlineData(1, "Ali", true)]
 	[InlineData(0, "Veli", false)]
 	[InlineData(1, "", false)]
-	public void S5_Sohbet_BaskasininOzelMesajiBildirilir(int gonderen, string hedef, bool bildirim)
+	public void Sohbet_BaskasininOzelMesajiBildirilir(int gonderen, string hedef, bool bildirim)
 	{
 		var l = Bagla(Oyuncu("Ali"), Oyuncu("Veli"));
 		Yaz(l[gonderen], hedef, "selam");
@@ -154,7 +154,7 @@ public class SohbetTests : SahneTesti
 	[Theory]
 	[InlineData("", "Ali :</color> genel\n")]
 	[InlineData("Veli", "Ali :</color> bir\n<color=#f0dc8cff>Veli :</color> iki\n")]
-	public void S5_Sohbet_GorunumYalnizIlgiliSatirlar(string hedef, string gorunen)
+	public void Sohbet_GorunumYalnizIlgiliSatirlar(string hedef, string gorunen)
 	{
 		var l = Bagla(Oyuncu("Ali"), Oyuncu("Veli"), Oyuncu("Can"));
 		Yaz(l[0], "", "genel");

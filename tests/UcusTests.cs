@@ -77,7 +77,7 @@ public class UcusTests : SahneTesti
 	static bool Bindi(SahneKur.Mac mac) => !mac.kanvas.GetComponent<KarakterKontrol>().joystickEtkin;
 
 	[Fact]
-	public void P1_YapayZekaliGeriSayimSifirdaBirKezBaslatir()
+	public void YapayZekaliGeriSayimSifirdaBirKezBaslatir()
 	{
 		var mac = Mac(3);
 		Host.Run(1.1f);
@@ -95,7 +95,7 @@ public class UcusTests : SahneTesti
 	}
 
 	[Fact]
-	public void P1_EtiketHamSaniyeHudDakikaSaniye()
+	public void EtiketHamSaniyeHudDakikaSaniye()
 	{
 		var mac = Mac(125.7f);
 		Host.Step();
@@ -107,7 +107,7 @@ public class UcusTests : SahneTesti
 	[InlineData(45, true, 1)]
 	[InlineData(45, false, 0)]
 	[InlineData(32, true, 0)]
-	public void P1_YapayZekaHolderPenceresi(int sure, bool usta, int adet)
+	public void YapayZekaHolderPenceresi(int sure, bool usta, int adet)
 	{
 		var mac = Mac(sure);
 		Host.FrameTime = 0.25f;
@@ -124,7 +124,7 @@ public class UcusTests : SahneTesti
 	}
 
 	[Fact]
-	public void P2_YapayZekasizIkinciOyuncuyuBekler()
+	public void YapayZekasizIkinciOyuncuyuBekler()
 	{
 		PlayerPrefs.SetInt("YapayzekaYok", 1);
 		var mac = Mac(5, yalniz: true);
@@ -136,7 +136,7 @@ public class UcusTests : SahneTesti
 	}
 
 	[Fact]
-	public void P2_KatilanOyuncuUstaninZamaniylaBiner()
+	public void KatilanOyuncuUstaninZamaniylaBiner()
 	{
 		PlayerPrefs.SetInt("YapayzekaYok", 1);
 		var mac = Mac(70);
@@ -150,7 +150,7 @@ public class UcusTests : SahneTesti
 	}
 
 	[Fact]
-	public void P3_VucutMateryaliBirKezUygulanir()
+	public void VucutMateryaliBirKezUygulanir()
 	{
 		PlayerPrefs.SetInt("VucutMateryal", 2);
 		Mac(70);
@@ -164,7 +164,7 @@ public class UcusTests : SahneTesti
 	}
 
 	[Fact]
-	public void P4_UcagaBinisVeUcus()
+	public void UcagaBinisVeUcus()
 	{
 		var mac = Mac();
 		var ub = mac.ucakBinis;
@@ -186,7 +186,7 @@ public class UcusTests : SahneTesti
 	}
 
 	[Fact]
-	public void P5_AtlayincaParasutluAdamDogar()
+	public void AtlayincaParasutluAdamDogar()
 	{
 		var mac = Mac();
 		mac.kanvas.GetComponent<ParasutAlanaGirdi>().parasutGirdiYazi();
@@ -201,7 +201,7 @@ public class UcusTests : SahneTesti
 	}
 
 	[Fact]
-	public void P6_SerbestDususVeParasut()
+	public void SerbestDususVeParasut()
 	{
 		PlayerPrefs.SetInt("ParasutMat", 2);
 		var mac = Mac(1, 200);
@@ -232,7 +232,7 @@ public class UcusTests : SahneTesti
 	[InlineData(152.5f, false, false)]
 	[InlineData(82, true, false)]
 	[InlineData(81.9f, false, true)]
-	public void P6_ParasutTusuPenceresi(float yukseklik, bool tus, bool acik)
+	public void ParasutTusuPenceresi(float yukseklik, bool tus, bool acik)
 	{
 		var mac = Mac(1, yukseklik);
 		var b = Atla(mac);
@@ -240,7 +240,7 @@ public class UcusTests : SahneTesti
 	}
 
 	[Fact]
-	public void P6_UzaktakiKopyaAkisiIzler()
+	public void UzaktakiKopyaAkisiIzler()
 	{
 		ParasutPrefab();
 		var q = Quaternion.identity;
@@ -259,7 +259,7 @@ public class UcusTests : SahneTesti
 	}
 
 	[Fact]
-	public void P7_YereInis()
+	public void YereInis()
 	{
 		var mac = Mac(1, 40);
 		var ub = mac.ucakBinis;
@@ -276,7 +276,7 @@ public class UcusTests : SahneTesti
 	}
 
 	[Fact]
-	public void P8_AlanMesajiBesSaniyeGorunur()
+	public void AlanMesajiBesSaniyeGorunur()
 	{
 		var mac = Mac(70);
 		var a = mac.kanvas.GetComponent<ParasutAlanaGirdi>();

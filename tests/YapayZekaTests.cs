@@ -68,7 +68,7 @@ public class YapayZekaTests : SahneTesti
 	static int Zirh(AIPhotonEsleme a) => Array.FindIndex(a.armorlar, z => z.activeSelf);
 
 	[Fact]
-	public void A1_HerKopyaSayilirIsimVe80SaniyedeZirh()
+	public void HerKopyaSayilirIsimVe80SaniyedeZirh()
 	{
 		var s = Sahip();
 		Host.Run(0.5f);
@@ -88,7 +88,7 @@ public class YapayZekaTests : SahneTesti
 	}
 
 	[Fact]
-	public void A2_SahipYereOturur_KopyaAkisiIzler()
+	public void SahipYereOturur_KopyaAkisiIzler()
 	{
 		var s = Sahip(p: new Vector3(5, 3, 0));
 		var k = Kopya(s);
@@ -110,7 +110,7 @@ public class YapayZekaTests : SahneTesti
 	}
 
 	[Fact]
-	public void A3_OlumHerIstemcideBirKez()
+	public void OlumHerIstemcideBirKez()
 	{
 		var s = Sahip();
 		var k = Kopya(s);
@@ -133,7 +133,7 @@ public class YapayZekaTests : SahneTesti
 	[Theory]
 	[InlineData(0)]
 	[InlineData(2)]
-	public void A4_KutuBirKezEsyalariVeGiyilenZirhla(int zirh)
+	public void KutuBirKezEsyalariVeGiyilenZirhla(int zirh)
 	{
 		var k = Kopya(null);
 		PhotonHost.Send(2001, Vector3.zero, false, false, false, false, Vector3.zero, Quaternion.identity, Quaternion.identity, 0, false, zirh);
@@ -150,7 +150,7 @@ public class YapayZekaTests : SahneTesti
 	[Theory]
 	[InlineData("Photon1", true)]
 	[InlineData("Photon1Silahsiz", false)]
-	public void A5_SilahsizHerKaredeSilahsizKalir(string isim, bool silahli)
+	public void SilahsizHerKaredeSilahsizKalir(string isim, bool silahli)
 	{
 		var s = Sahip(isim);
 		var k = Kopya(s, isim);
@@ -169,7 +169,7 @@ public class YapayZekaTests : SahneTesti
 	[Theory]
 	[InlineData(0, 5)]
 	[InlineData(1, 1)]
-	public void A5_TargetPriorityYalnizKendiViewi(int fark, int beklenen)
+	public void TargetPriorityYalnizKendiViewi(int fark, int beklenen)
 	{
 		var s = Sahip();
 		int id = s.photonView.viewID;
@@ -178,7 +178,7 @@ public class YapayZekaTests : SahneTesti
 	}
 
 	[Fact]
-	public void A6_SuppressKaptanVeSpawnNoktasi()
+	public void SuppressKaptanVeSpawnNoktasi()
 	{
 		var hedef = Obje("Hedef").transform;
 		hedef.position = new Vector3(1, 2, 3);
@@ -201,7 +201,7 @@ public class YapayZekaTests : SahneTesti
 	[InlineData(3, -1, 2)]
 	[InlineData(4, 2, 1)]
 	[InlineData(1, -1, 0)]
-	public void A6_FlankingRouteIlkBoslugaKadarCizer(int nokta, int bosluk, int cizgi)
+	public void FlankingRouteIlkBoslugaKadarCizer(int nokta, int bosluk, int cizgi)
 	{
 		var f = Ekle<FlankingRoute>("Rota");
 		f.route = Enumerable.Range(0, nokta).Select(i => i == bosluk ? null : Obje("N" + i).transform).ToArray();
