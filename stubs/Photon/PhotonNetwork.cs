@@ -73,8 +73,9 @@ public static class PhotonNetwork
 		{
 			var s = new PhotonStream(true, []);
 			Stream(v, s);
-			if (s.ToArray().Length == 0) continue;
-			PhotonHost.Send(v.viewID, PhotonHost.Streams[v.viewID] = s.ToArray());
+			var values = s.ToArray();
+			if (values.Length == 0) continue;
+			PhotonHost.Send(v.viewID, PhotonHost.Streams[v.viewID] = values);
 		}
 	}
 }
