@@ -23,7 +23,7 @@ public class OlunceSilahBirak : Photon.MonoBehaviour {
                 GameObject shotgunPickup = Instantiate(Resources.Load("PickupShotgun01")) as GameObject;
                 SilahiKutuyaSigdir(shotgunPickup);
                 shotgunPickup.GetComponent<isimyaz>().degerver = false;
-                shotgunPickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().shotgunMermi();
+                shotgunPickup.GetComponent<vp_ItemPickup>().Amount = playerInventory.shotgunMermi();
             }
 
             if (playerInventory.GetItem("Pistol01") != null)
@@ -31,7 +31,7 @@ public class OlunceSilahBirak : Photon.MonoBehaviour {
                 GameObject pistolPickup = Instantiate(Resources.Load("PickupPistol01")) as GameObject;
                 SilahiKutuyaSigdir(pistolPickup);
                 pistolPickup.GetComponent<isimyaz>().degerver = false;
-                pistolPickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().pistolmermi();
+                pistolPickup.GetComponent<vp_ItemPickup>().Amount = playerInventory.pistolmermi();
             }
 
             if (playerInventory.bombaUnit())
@@ -45,7 +45,7 @@ public class OlunceSilahBirak : Photon.MonoBehaviour {
             {
                 GameObject asulRifPickup = Instantiate(Resources.Load("PickupAssaultRifle01")) as GameObject;
                 SilahiKutuyaSigdir(asulRifPickup);
-                asulRifPickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().assaultgunMermi();
+                asulRifPickup.GetComponent<vp_ItemPickup>().Amount = playerInventory.assaultgunMermi();
             }
 
             if (playerInventory.GetItem("Knife01") != null)
@@ -59,25 +59,25 @@ public class OlunceSilahBirak : Photon.MonoBehaviour {
             {
                 GameObject shotgunShellpickup = Instantiate(Resources.Load("PickupShotgunShell")) as GameObject;
                 SilahiKutuyaSigdir(shotgunShellpickup);
-                shotgunShellpickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().shotgunYedekMermi();
+                shotgunShellpickup.GetComponent<vp_ItemPickup>().Amount = playerInventory.shotgunYedekMermi();
             }
             if (playerInventory.pistolUnit())
             {
                 GameObject pistolClipPickup = Instantiate(Resources.Load("PickupPistol01Clip")) as GameObject;
                 SilahiKutuyaSigdir(pistolClipPickup);
-                pistolClipPickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().PistolYedekMermi();
+                pistolClipPickup.GetComponent<vp_ItemPickup>().Amount = playerInventory.PistolYedekMermi();
             }
             if (playerInventory.asultUnit())
             {
                 GameObject assaultgunClipPikcup = Instantiate(Resources.Load("PickupAssaultRifle01Clip")) as GameObject;
                 SilahiKutuyaSigdir(assaultgunClipPikcup);
-                assaultgunClipPikcup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().asultYedekMermi();
+                assaultgunClipPikcup.GetComponent<vp_ItemPickup>().Amount = playerInventory.asultYedekMermi();
             }
             if (playerInventory.GetItem("Sniper") != null)
             {
                 GameObject sniperPickup = Instantiate(Resources.Load("SniperPickup")) as GameObject;
                 SilahiKutuyaSigdir(sniperPickup);
-                sniperPickup.GetComponent<vp_ItemPickup>().Amount = transform.GetComponent<vp_PlayerInventory>().sniperMermi();
+                sniperPickup.GetComponent<vp_ItemPickup>().Amount = playerInventory.sniperMermi();
             }           
 
             if (playerInventory.kask.activeSelf)
